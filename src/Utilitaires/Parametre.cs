@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.XPath;
+using VelmeTia.Utilitaires;
+using VelmeTia.Objtes;
+
+namespace VelmeTia.Utilitaires
+{
+    /// <summary>
+    /// Holder for state shared across forms; every member is static, so a value set here is seen by
+    /// all callers.
+    /// </summary>
+    class Parametre
+    {
+        #region Parameters
+
+        public static FormLogin frmLogin;
+        public static MDIMain frmMain;
+        public static FrmProduitEnVente frmXtVente;
+        public static List<Produit> listeProduit;
+        public static FrmProduitDetail frmXtDetail;
+        public static string sHTTPHeure = "https://www.auction-site.example/api/time.php";
+        public static string sHTTPLogin = "https://www.auction-site.example/api/connexion.php";
+        public static string sHTTPLoginOublie = "https://www.auction-site.example/api/get_password.php";
+        public static string sHTTPPersonInfo = "https://www.auction-site.example/api/get_person.php";
+        public static string sHTTPArticlesVenteAchat = "https://www.auction-site.example/api/get_articles.php";
+        public static string sHTTPArticle = "https://www.auction-site.example/api/get_article.php";
+
+        /// <summary>
+        /// Ends with "/" so a file name can be appended directly.
+        /// </summary>
+        public static string sHTTPEmplacementImage = "http://www.auction-site.example/pictures/articles/thumbs/";
+
+        public static string sHTTPAjoutArticle = "https://www.auction-site.example/api/post_article.php";
+        public static string sHHTPModifArticle = "https://www.auction-site.example/api/edit_article.php";
+        public static string sHHTPReloadArticle = "https://www.auction-site.example/api/repost_article.php";
+        public static string sHHTPCategories = "https://www.auction-site.example/api/get_categories.php";
+        public static string sHHTPCredits = "http://www.auction-site.example/index.php?pn=acheter_credits_step1&l=fr";
+        public static string sHHTPConditionsUtilisation = "http://www.auction-site.example/conditions-generales.php";
+        public static string sHTTPSuppressionArticle = "https://www.auction-site.example/api/delete_article.php";
+        public static string sHTTPLogos = "https://www.auction-site.example/api/get_pub.php";
+        public static string sHTTPRepLogos = "http://www.auction-site.example/pictures/sponsors-app/";
+
+        /// <summary>
+        /// Static initializers run once, on first use of Parametre, so the language is read then
+        /// and later environment changes are not picked up.
+        /// </summary>
+        public static string sLangue = ToolKit.getEnv();
+        public static bool isLoaded = false;
+        public static MessageExterne mExtern = new MessageExterne();
+        public static string sftpHost = "ftp.file-host.example";
+        public static string sftpUser = "ftp-user";
+        public static string sftpPassword = "YOUR_FTP_PASSWORD";
+        public static string sftpPort = "21";
+        public static string sftpThumbs = "thumbs\\";
+        public static int sftpTentative = 5;
+        public static int largeurImage = 350;
+        public static int hauteurImage = 270;
+        public static int ligneSelectionnee = 0;
+        /// <summary>
+        /// Single shared message form, created on that same first use of Parametre.
+        /// </summary>
+        public static FrmMessage frmMessage = new FrmMessage();
+        /// <summary>
+        /// Each mode has its own value; two equal strings would make the modes indistinguishable.
+        /// </summary>
+        public static string MODEAJOUT = "AJOUT";
+        public static string MODEMODIF = "MODIFICATION";
+        public static string MODERELOAD = "REPUBLICATION";
+        public static string MODEEFFACE = "EFFACE";
+        public static string MODEVISUALISATION = "VISUALISATION";
+        public static string MODECONSULT = "CONSULT";
+        public static string MODEDUPLICATION = "DUPLICATION";
+        /// <summary>
+        /// LocalUserAppDataPath has no trailing separator, hence the leading backslash; reading it
+        /// also creates that per-user folder if missing.
+        /// </summary>
+        public static string sDataFileLoginXml = Application.LocalUserAppDataPath + @"\data\login.xml";
+        public static string sDataFileXml = "";
+        public static string sDataFileXmlOrg = Application.LocalUserAppDataPath + @"\data\dataVelmetia.xml";
+        public static string sRepertoireImage = Application.LocalUserAppDataPath + @"\images\";
+        /// <summary>
+        /// The DTD sits beside the executable, not in the per-user folder, so every user of the
+        /// install shares it.
+        /// </summary>
+        public static string sXmlDTD = Path.GetDirectoryName(Application.ExecutablePath) + @"\data\data.dtd";
+        public static string sHHTPLink1 = "";
+        public static string sHHTPLink2 = "";
+        public static string sHHTPLink3 = "";
+        public static string sHHTPLink4 = "";
+        public static string sHHTPLink5 = "";
+        #endregion
+
+        public Parametre()
+        {
+
+        }
+    }
+}
