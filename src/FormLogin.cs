@@ -116,7 +116,7 @@ namespace VelmeTia
             Utilisateur.sPersonId = Utilisateur.getPersonId(sMessage);
 
             // pour les messages des ftp chaque personne doit disposer d'un xml local
-            Parametre.sDataFileXml = Path.GetDirectoryName(Parametre.sDataFileXmlOrg) + "\\" + Path.GetFileNameWithoutExtension(Parametre.sDataFileXmlOrg) + Utilisateur.sPersonId + Path.GetExtension(Parametre.sDataFileXmlOrg);
+            Parametre.sDataFileXml = Path.GetDirectoryName(Parametre.sDataFileXmlOrg) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(Parametre.sDataFileXmlOrg) + Utilisateur.sPersonId + Path.GetExtension(Parametre.sDataFileXmlOrg);
 
             // when the connection succeeded show MDI Main
 

@@ -15,6 +15,7 @@ namespace VelmeTia
         public FrmInPutBox(string sTitle, String skey)
         {
             InitializeComponent();
+            initialiseExtra();
             this.Text = sTitle;
             sCrtkey = skey;
         }        

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using VelmeTia.Utilitaires;
-using VelmeTia.Dialogues;
 using VelmeTia.Objtes;
 
 namespace VelmeTia

@@ -78,7 +78,7 @@ namespace VelmeTia.Utilitaires
 
             try
             {
-                this.sFileMessageExterne = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\messages." + Parametre.sLangue + ".properties";
+                this.sFileMessageExterne = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + Path.DirectorySeparatorChar + "messages." + Parametre.sLangue + ".properties";
                 string line = "";
                 using (StreamReader messageFile = new System.IO.StreamReader(this.sFileMessageExterne, Encoding.GetEncoding("iso-8859-1")))
                 {                    

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.XPath;
@@ -20,26 +21,30 @@ namespace VelmeTia.Utilitaires
         public static FrmProduitEnVente frmXtVente;
         public static List<Produit> listeProduit;
         public static FrmProduitDetail frmXtDetail;
-        public static string sHTTPHeure = "https://www.auction-site.example/api/time.php";
-        public static string sHTTPLogin = "https://www.auction-site.example/api/connexion.php";
-        public static string sHTTPLoginOublie = "https://www.auction-site.example/api/get_password.php";
-        public static string sHTTPPersonInfo = "https://www.auction-site.example/api/get_person.php";
-        public static string sHTTPArticlesVenteAchat = "https://www.auction-site.example/api/get_articles.php";
-        public static string sHTTPArticle = "https://www.auction-site.example/api/get_article.php";
+        /// <summary>
+        /// The site's base address, from App.config's appSettings; the api addresses below follow it.
+        /// </summary>
+        public static string sSite = ConfigurationManager.AppSettings["site"] ?? "https://www.auction-site.example/";
+        public static string sHTTPHeure = sSite + "api/time.php";
+        public static string sHTTPLogin = sSite + "api/connexion.php";
+        public static string sHTTPLoginOublie = sSite + "api/get_password.php";
+        public static string sHTTPPersonInfo = sSite + "api/get_person.php";
+        public static string sHTTPArticlesVenteAchat = sSite + "api/get_articles.php";
+        public static string sHTTPArticle = sSite + "api/get_article.php";
 
         /// <summary>
         /// Ends with "/" so a file name can be appended directly.
         /// </summary>
         public static string sHTTPEmplacementImage = "http://www.auction-site.example/pictures/articles/thumbs/";
 
-        public static string sHTTPAjoutArticle = "https://www.auction-site.example/api/post_article.php";
-        public static string sHHTPModifArticle = "https://www.auction-site.example/api/edit_article.php";
-        public static string sHHTPReloadArticle = "https://www.auction-site.example/api/repost_article.php";
-        public static string sHHTPCategories = "https://www.auction-site.example/api/get_categories.php";
+        public static string sHTTPAjoutArticle = sSite + "api/post_article.php";
+        public static string sHHTPModifArticle = sSite + "api/edit_article.php";
+        public static string sHHTPReloadArticle = sSite + "api/repost_article.php";
+        public static string sHHTPCategories = sSite + "api/get_categories.php";
         public static string sHHTPCredits = "http://www.auction-site.example/index.php?pn=acheter_credits_step1&l=fr";
         public static string sHHTPConditionsUtilisation = "http://www.auction-site.example/conditions-generales.php";
-        public static string sHTTPSuppressionArticle = "https://www.auction-site.example/api/delete_article.php";
-        public static string sHTTPLogos = "https://www.auction-site.example/api/get_pub.php";
+        public static string sHTTPSuppressionArticle = sSite + "api/delete_article.php";
+        public static string sHTTPLogos = sSite + "api/get_pub.php";
         public static string sHTTPRepLogos = "http://www.auction-site.example/pictures/sponsors-app/";
 
         /// <summary>
@@ -49,11 +54,11 @@ namespace VelmeTia.Utilitaires
         public static string sLangue = ToolKit.getEnv();
         public static bool isLoaded = false;
         public static MessageExterne mExtern = new MessageExterne();
-        public static string sftpHost = "ftp.file-host.example";
-        public static string sftpUser = "ftp-user";
-        public static string sftpPassword = "YOUR_FTP_PASSWORD";
-        public static string sftpPort = "21";
-        public static string sftpThumbs = "thumbs\\";
+        public static string sftpHost = ConfigurationManager.AppSettings["ftpHost"] ?? "ftp.file-host.example";
+        public static string sftpUser = ConfigurationManager.AppSettings["ftpUser"] ?? "ftp-user";
+        public static string sftpPassword = ConfigurationManager.AppSettings["ftpPassword"] ?? "YOUR_FTP_PASSWORD";
+        public static string sftpPort = ConfigurationManager.AppSettings["ftpPort"] ?? "21";
+        public static string sftpThumbs = "thumbs" + Path.DirectorySeparatorChar;
         public static int sftpTentative = 5;
         public static int largeurImage = 350;
         public static int hauteurImage = 270;
@@ -73,18 +78,18 @@ namespace VelmeTia.Utilitaires
         public static string MODECONSULT = "CONSULT";
         public static string MODEDUPLICATION = "DUPLICATION";
         /// <summary>
-        /// LocalUserAppDataPath has no trailing separator, hence the leading backslash; reading it
-        /// also creates that per-user folder if missing.
+        /// LocalUserAppDataPath has no trailing separator, hence the joins; reading it also creates
+        /// that per-user folder if missing.
         /// </summary>
-        public static string sDataFileLoginXml = Application.LocalUserAppDataPath + @"\data\login.xml";
+        public static string sDataFileLoginXml = Path.Combine(Application.LocalUserAppDataPath, "data", "login.xml");
         public static string sDataFileXml = "";
-        public static string sDataFileXmlOrg = Application.LocalUserAppDataPath + @"\data\dataVelmetia.xml";
-        public static string sRepertoireImage = Application.LocalUserAppDataPath + @"\images\";
+        public static string sDataFileXmlOrg = Path.Combine(Application.LocalUserAppDataPath, "data", "dataVelmetia.xml");
+        public static string sRepertoireImage = Path.Combine(Application.LocalUserAppDataPath, "images") + Path.DirectorySeparatorChar;
         /// <summary>
         /// The DTD sits beside the executable, not in the per-user folder, so every user of the
         /// install shares it.
         /// </summary>
-        public static string sXmlDTD = Path.GetDirectoryName(Application.ExecutablePath) + @"\data\data.dtd";
+        public static string sXmlDTD = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "data", "data.dtd");
         public static string sHHTPLink1 = "";
         public static string sHHTPLink2 = "";
         public static string sHHTPLink3 = "";
