@@ -189,6 +189,9 @@ namespace VelmeTia
                 // DTD processing must be allowed here or the reader rejects the doctype instead of
                 // validating against it.
                 settings.ProhibitDtd = false;
+                // Since .NET Framework 4.5.2 the reader has no resolver by default, and without one
+                // it never reads the DTD file, so every listing would fail.
+                settings.XmlResolver = new XmlUrlResolver();
                 settings.ValidationType = ValidationType.DTD;
                 settings.CloseInput = true;
                 settings.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);

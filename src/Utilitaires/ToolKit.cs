@@ -188,6 +188,17 @@ namespace VelmeTia.Utilitaires
         }
 
         /// <summary>
+        /// The row holds its values before it is added, as the selection it may get on adding
+        /// reads its id (FrmProduitEnVente.gridXtEnVente_SelectionChanged).
+        /// </summary>
+        private static void ajouterLigne(DataGridView grid, Produit produit)
+        {
+            DataGridViewRow ligne = (DataGridViewRow)grid.RowTemplate.Clone();
+            ligne.CreateCells(grid, ligneGrille(produit));
+            grid.Rows.Add(ligne);
+        }
+
+        /// <summary>
         /// Keeps the grid, Parametre.listeProduit and the local data file in step. MODECONSULT
         /// only shows the product. MODEAJOUT adds it everywhere. MODEMODIF and MODERELOAD replace
         /// row iRow, the list entry and the element; MODEEFFACE marks the element deleted and
@@ -199,7 +210,7 @@ namespace VelmeTia.Utilitaires
             DataGridView grid = Parametre.frmXtVente.gridXtEnVente;
             if (sMode.Equals(Parametre.MODECONSULT))
             {
-                grid.Rows.Add(ligneGrille(produit));
+                ajouterLigne(grid, produit);
                 return;
             }
 
@@ -218,7 +229,7 @@ namespace VelmeTia.Utilitaires
                 foreach (string sElement in champsArticle)
                     setElement(oArticle, sElement, (string)champProduit(sElement).GetValue(produit));
                 Parametre.listeProduit.Add(produit);
-                grid.Rows.Add(ligneGrille(produit));
+                ajouterLigne(grid, produit);
             }
             else
             {

@@ -58,6 +58,8 @@ namespace VelmeTia.Utilitaires
 
                 StreamReader sr = new StreamReader(webResponse.GetResponseStream());
                 string sResult = sr.ReadToEnd().Trim();
+                // Closing hands the connection back; with two per host, a third post would wait.
+                webResponse.Close();
                 return sResult;
             }
             catch (Exception ex)
