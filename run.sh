@@ -41,6 +41,7 @@ case "${1:-}" in
     test)
         dotnet build tests -v q -nologo
         stubs fresh
+        trap 'kill $(cat stubs/run/*.pid) 2>/dev/null' EXIT
         xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests --no-build
         ;;
     start)

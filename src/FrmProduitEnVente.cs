@@ -283,7 +283,8 @@ namespace VelmeTia
                     {
                         ToolKit.deleteFile(Parametre.sDataFileXml);
                         loadDataInGrid(0);
-                        return lProduit;
+                        // The reload has filled the list; the caller binds it again.
+                        return Parametre.listeProduit;
                     }
                     else
                     {
