@@ -1231,6 +1231,9 @@ namespace VelmeTia
         /// </summary>
         private void FrmProduitDetail_Load(object sender, EventArgs e)
         {
+            // Auto-scaling resizes the children after the form's Resize has placed them, which
+            // would leave the buttons below the window; place them again at the final size.
+            FrmProduitDetail_Resize(this, e);
             textTitle.Focus();
             SendKeys.Send("{tab}");
         }

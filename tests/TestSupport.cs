@@ -66,6 +66,7 @@ sealed class Dialogs : IDisposable
     readonly Queue<string> paths = new Queue<string>();
     readonly Dictionary<Type, Action<Form>> handlers = new Dictionary<Type, Action<Form>>();
     readonly HashSet<Form> answered = new HashSet<Form>();
+    Exception error;
     readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 
     public Dialogs()
@@ -83,24 +84,41 @@ sealed class Dialogs : IDisposable
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
         {
             if (!form.Visible || !form.Modal || !answered.Add(form)) continue;
-            Action<Form> handler;
-            if (form.GetType().Name == "MessageBoxForm")
+            // Mono fires no timer again before its tick returns, so what this answer opens in turn
+            // is answered by a timer of its own.
+            System.Windows.Forms.Timer inner = new System.Windows.Forms.Timer { Interval = 100 };
+            inner.Tick += (s, e) => Answer();
+            inner.Start();
+            try { Answer(form); }
+            catch (Exception e)
             {
-                Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-                string text = buttons.Count > 0 ? buttons.Dequeue() : null;
-                form.Controls.OfType<Button>().First(b => text == null || b.Text.Replace("&", "") == text).PerformClick();
+                // Thrown out of a timer, it would open WinForms' own error window; it is kept for Dispose.
+                if (error == null) error = e;
+                form.Close();
             }
-            else if (form.GetType().Name == "DialogForm")
-            {
-                if (paths.Count == 0) { form.Close(); continue; }
-                ComboBox name = AllControls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                name.Text = paths.Dequeue();
-                ((Button)form.AcceptButton).PerformClick();
-            }
-            else if (handlers.TryGetValue(form.GetType(), out handler))
-            {
-                handler(form);
-            }
+            finally { inner.Dispose(); }
+        }
+    }
+
+    void Answer(Form form)
+    {
+        Action<Form> handler;
+        if (form.GetType().Name == "MessageBoxForm")
+        {
+            Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            string text = buttons.Count > 0 ? buttons.Dequeue() : null;
+            form.Controls.OfType<Button>().First(b => text == null || b.Text.Replace("&", "") == text).PerformClick();
+        }
+        else if (form.GetType().Name == "DialogForm")
+        {
+            if (paths.Count == 0) { form.Close(); return; }
+            ComboBox name = AllControls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            name.Text = paths.Dequeue();
+            ((Button)form.AcceptButton).PerformClick();
+        }
+        else if (handlers.TryGetValue(form.GetType(), out handler))
+        {
+            handler(form);
         }
     }
 
@@ -117,6 +135,7 @@ sealed class Dialogs : IDisposable
     {
         timer.Stop();
         timer.Dispose();
+        if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
     }
 }
 
@@ -170,5 +189,84 @@ static class Stand
         Ui.Find<CheckBox>(login, "checkRemind").Checked = remember;
         Ui.Find<Button>(login, "bttVal").PerformClick();
         return Parametre.frmMain;
+    }
+}
+
+/// <summary>
+/// The main window's menus and the article form, filled in as a user would.
+/// </summary>
+static class Articles
+{
+    public static void Menu(MDIMain main, string item)
+    {
+        foreach (ToolStripMenuItem menu in main.MainMenuStrip.Items)
+            if (menu.DropDownItems.ContainsKey(item)) { menu.DropDownItems[item].PerformClick(); return; }
+        throw new ArgumentException(item);
+    }
+
+    public static void Select(string id)
+    {
+        DataGridView grid = Parametre.frmXtVente.gridXtEnVente;
+        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[8].Value.ToString() == id).Cells[1];
+    }
+
+    public static string[] Ids()
+    {
+        return Parametre.frmXtVente.gridXtEnVente.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[8].Value.ToString()).ToArray();
+    }
+
+    /// <summary>Informatique - Ordinateurs - Portables (111), three clicks down the tree.</summary>
+    public static void ChooseLaptops(FrmCategories form)
+    {
+        foreach (string level in new[] { "listBoxMere", "listBoxEnfant1", "listBoxEnfant2" })
+        {
+            ListBox list = Ui.Find<ListBox>(form, level);
+            list.SelectedIndex = 0;
+            Ui.Raise(list, "OnClick");
+        }
+        Ui.Find<Button>(form, "buttonOK").PerformClick();
+    }
+
+    /// <summary>Every field a direct sale needs, the conditions accepted.</summary>
+    public static void Fill(FrmProduitDetail form, string title, string price)
+    {
+        Ui.Find<TextBox>(form, "textTitle").Text = title;
+        Ui.Find<RichTextBox>(form, "richTextDescription").Text = "Décrit pour le test.";
+        Ui.Find<ComboBox>(form, "comboWarranty").SelectedIndex = 1;
+        Ui.Find<ComboBox>(form, "comboState").SelectedIndex = 0;
+        Ui.Find<TextBox>(form, "textNbArticles").Text = "1";
+        Ui.Find<ComboBox>(form, "comboTypeVente").SelectedIndex = 0;
+        Ui.Find<TextBox>(form, "textDirectPrice1").Text = price;
+        Ui.Find<ComboBox>(form, "comboDisponibility").SelectedIndex = 0;
+        Ui.Find<ComboBox>(form, "comboShippingType").SelectedIndex = 1;
+        Ui.Find<TextBox>(form, "textShippingPrice1").Text = "7";
+        Ui.Find<ComboBox>(form, "comboPayementCondition").SelectedIndex = 1;
+        Ui.Find<CheckBox>(form, "checkCash").Checked = true;
+        Ui.Find<ComboBox>(form, "comboDays").SelectedIndex = 2;
+        Ui.Find<ComboBox>(form, "comboHours").SelectedIndex = 0;
+        Ui.Find<CheckBox>(form, "checkValidateAll").Checked = true;
+    }
+
+    public static void Save(FrmProduitDetail form)
+    {
+        Ui.Find<Button>(form, "buttonValider").PerformClick();
+    }
+
+    /// <summary>A picture of the given colour in the temp folder.</summary>
+    public static string Picture(string name, System.Drawing.Color colour)
+    {
+        string path = Path.Combine(Path.GetTempPath(), name);
+        using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(400, 300))
+        {
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap)) g.Clear(colour);
+            bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+        return path;
+    }
+
+    /// <summary>The local data file's article element.</summary>
+    public static XElement Local(string id)
+    {
+        return XDocument.Load(Parametre.sDataFileXml).Root.Elements("article").SingleOrDefault(a => (string)a.Attribute("id") == id);
     }
 }

@@ -31,6 +31,11 @@ namespace VelmeTia.Utilitaires
             "time_start", "date_stop", "date_sold", "reactivation", "nb_view", "nb_days", "nb_hours",
             "nb_days_reactivation", "date_start_type", "datesynchro", "supprimer", "remiseenvente" };
 
+        /// <summary>
+        /// What only the site sets, which the article form doesn't carry: an edit keeps it.
+        /// </summary>
+        private static readonly string[] champsSite = { "buyer_id", "actual_price", "nb_bids", "date_stop", "date_sold", "nb_view" };
+
         #region Messages
 
         /// <summary>
@@ -248,6 +253,9 @@ namespace VelmeTia.Utilitaires
                 }
                 else
                 {
+                    foreach (string sElement in champsSite)
+                        if (((string)champProduit(sElement).GetValue(produit)).Equals(""))
+                            champProduit(sElement).SetValue(produit, getElement(oArticle, sElement));
                     foreach (string sElement in champsArticle)
                         setElement(oArticle, sElement, (string)champProduit(sElement).GetValue(produit));
                     Parametre.listeProduit[iIndex] = produit;
@@ -257,8 +265,8 @@ namespace VelmeTia.Utilitaires
                 setElement(oArticle, "datesynchro", sDateSynchro);
             }
 
-            using (StreamWriter sw = new StreamWriter(Parametre.sDataFileXml, false, Encoding.UTF8))
-                xDoc.Save(sw);
+            using (XmlTextWriter writer = new XmlTextWriter(Parametre.sDataFileXml, Encoding.UTF8))
+                xDoc.Save(writer);
         }
 
         #endregion
