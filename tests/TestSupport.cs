@@ -270,3 +270,14 @@ static class Articles
         return XDocument.Load(Parametre.sDataFileXml).Root.Elements("article").SingleOrDefault(a => (string)a.Attribute("id") == id);
     }
 }
+
+static class Site
+{
+    /// <summary>Changes an article on the site, as another session there would.</summary>
+    public static void Set(string id, string element, string value)
+    {
+        XDocument data = XDocument.Load(Stand.SiteData);
+        data.Root.Element("articles").Elements("article").Single(a => (string)a.Attribute("id") == id).SetElementValue(element, value);
+        data.Save(Stand.SiteData);
+    }
+}
