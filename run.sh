@@ -26,7 +26,7 @@ stubs() {
     [ "${1:-}" = fresh ] && rm -rf "$run"
     mkdir -p "$run"
     [ -d "$run/ftp" ] || cp -r "$top/stubs/ftp" "$run/ftp"
-    nohup dotnet "$top/stubs/Site/bin/Release/net10.0/Site.dll" "$run/site.xml" > "$run/site.log" 2>&1 &
+    nohup dotnet "$top/stubs/Site/bin/Release/net10.0/Site.dll" "$run/site.xml" http://127.0.0.1:8088/ "$run/ftp" > "$run/site.log" 2>&1 &
     echo $! > "$run/site.pid"
     nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u photos -P photos-pass > "$run/ftp.log" 2>&1 &
     echo $! > "$run/ftp.pid"

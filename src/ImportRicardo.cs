@@ -110,8 +110,9 @@ namespace VelmeTia
                     catch (Exception err)
                     {
                         // One failing product is recorded and skipped so the rest are still
-                        // imported; a null entry from the parser fails here as well.
-                        sError += saut + " L'article " + prod.title + " n'a pas été ajouté. " + err.Message;
+                        // imported; a null entry from the parser (a short line) is recorded
+                        // without a title.
+                        sError += saut + " L'article " + prod?.title + " n'a pas été ajouté. " + err.Message;
                     }
                     
                 }

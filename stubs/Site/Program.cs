@@ -2,8 +2,9 @@
 // machine that answers the form posts the client sends, from a data file of its own (accounts,
 // categories, articles). It reads that file on every call and writes it after every change, so a
 // test or a user may edit it between calls. A refusal is "0::<code>", a code of the client's
-// messages file; a success that names an article is "1::<id>".
-//   usage: Site <data file> [<prefix, default http://127.0.0.1:8088/>]
+// messages file; a success that names an article is "1::<id>". A GET of pictures/articles/<name>
+// or pictures/articles/thumbs/<name> gives that file of the pictures folder (the FTP server's).
+//   usage: Site <data file> [<prefix, default http://127.0.0.1:8088/> [<pictures folder>]]
 // A missing data file starts as a copy of seed.xml beside this program.
 using System;
 using System.Collections.Generic;
@@ -33,11 +34,13 @@ static class Site
         "payement_method", "date_start", "date_stop", "date_sold", "reactivation", "nb_view" };
 
     static string dataFile;
+    static string pictures;
 
     static void Main(string[] args)
     {
         dataFile = Path.GetFullPath(args[0]);
         string prefix = args.Length > 1 ? args[1] : "http://127.0.0.1:8088/";
+        pictures = args.Length > 2 ? Path.GetFullPath(args[2]) : null;
         if (!File.Exists(dataFile))
         {
             Directory.CreateDirectory(Path.GetDirectoryName(dataFile));
@@ -51,6 +54,11 @@ static class Site
         {
             HttpListenerContext context = listener.GetContext();
             string reply;
+            if (context.Request.HttpMethod == "GET")
+            {
+                SendPicture(context);
+                continue;
+            }
             try
             {
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
@@ -68,6 +76,24 @@ static class Site
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
+    }
+
+    static void SendPicture(HttpListenerContext context)
+    {
+        string name = context.Request.Url.AbsolutePath;
+        string file = pictures == null || !name.StartsWith("/pictures/articles/") || name.Contains("..")
+            ? null : Path.Combine(pictures, name.Substring("/pictures/articles/".Length));
+        if (file != null && File.Exists(file))
+        {
+            byte[] bytes = File.ReadAllBytes(file);
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+        else
+        {
+            context.Response.StatusCode = 404;
+        }
+        context.Response.Close();
     }
 
     static Dictionary<string, string> ParseForm(string body)
