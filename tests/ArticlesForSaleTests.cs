@@ -8,11 +8,6 @@ using Xunit;
 
 public class ArticlesForSaleTests
 {
-    static string[] Ids(DataGridView grid)
-    {
-        return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[8].Value.ToString()).ToArray();
-    }
-
     [Fact]
     public void ArticlesComeFromTheSiteWithThumbnailsThenFromTheCachedFile()
     {
@@ -21,7 +16,7 @@ public class ArticlesForSaleTests
             Stand.Reset();
             MDIMain main = Stand.LogIn();
             DataGridView grid = Parametre.frmXtVente.gridXtEnVente;
-            Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" }, Ids(grid));
+            Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" }, Articles.Ids());
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.NotNull(r.Cells[0].Value));
             Assert.True(File.Exists(Parametre.sRepertoireImage + "1001_1.jpg"));
             Assert.True(File.Exists(Parametre.sDataFileXml));
@@ -67,7 +62,7 @@ public class ArticlesForSaleTests
             TextBox title = Ui.Find<TextBox>(list, "txtRechercheTitre");
             title.Text = "CLAVIER";
             Ui.Find<Button>(list, "bttRecherche").PerformClick();
-            Assert.Equal(new[] { "1004" }, Ids(list.gridXtEnVente));
+            Assert.Equal(new[] { "1004" }, Articles.Ids());
             title.Text = "  ";
             Ui.Find<Button>(list, "bttRecherche").PerformClick();
             Assert.Equal(5, list.gridXtEnVente.Rows.Count);
