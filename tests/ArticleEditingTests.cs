@@ -23,6 +23,8 @@ public class ArticleEditingTests
             using (Dialogs dialogs = new Dialogs().Choose(lamp, chair).On<FrmCategories>(Articles.ChooseLaptops)
                 .On<FrmProduitDetail>(form =>
                 {
+                    Button save = Ui.Find<Button>(form, "buttonValider");
+                    Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(save.RectangleToScreen(save.ClientRectangle))));
                     Ui.Find<Button>(form, "buttonCategory").PerformClick();
                     Ui.Find<Button>(form, "buttonChargerImage1").PerformClick();
                     Ui.Find<Button>(form, "buttonChargerImage2").PerformClick();
