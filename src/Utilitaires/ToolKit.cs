@@ -155,10 +155,7 @@ namespace VelmeTia.Utilitaires
             Produit produit = new Produit();
             produit.idarticle = oNode.Attributes["id"].Value;
             foreach (string sElement in champsArticle)
-            {
-                XmlNode oChamp = oNode.SelectSingleNode(sElement);
-                champProduit(sElement).SetValue(produit, oChamp == null ? "" : oChamp.InnerText);
-            }
+                champProduit(sElement).SetValue(produit, getElement(oNode, sElement));
             return produit;
         }
 
