@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -90,6 +92,8 @@ namespace VelmeTia
             if (!bControle)
             {
                 ToolKit.deleteFile(Parametre.sDataFileLoginXml);
+                // FormLogin_Load disables the form before an automatic login.
+                this.Enabled = true;
                 return;
             }
 
@@ -99,7 +103,7 @@ namespace VelmeTia
 
             FrmWait.ShowSplashScreen("333".getMessage());
             this.Enabled = false;
-            string sMessage = http.HttpPost(Parametre.sHTTPLogin, "username=" + txtUser.Text + "&password=" + txtMotDePass.Text);
+            string sMessage = http.HttpPost(Parametre.sHTTPLogin, "username=" + Uri.EscapeDataString(txtUser.Text) + "&password=" + Uri.EscapeDataString(txtMotDePass.Text));
 
             Cursor.Current = Cursors.Default;
             FrmWait.CloseSplashScreen();
@@ -136,7 +140,7 @@ namespace VelmeTia
         {
 
             System.Xml.XmlDocument xmlDoc;
-
+            pwd = protegerMotDePasse(pwd);
 
             if (!System.IO.File.Exists(Parametre.sDataFileLoginXml))
             {
@@ -188,6 +192,29 @@ namespace VelmeTia
         
         }
         /// <summary>
+        /// The password as login.xml keeps it: protected for this Windows user (DPAPI), so the
+        /// file alone does not give it away.
+        /// </summary>
+        private static string protegerMotDePasse(string pwd)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pwd), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// A password saved by protegerMotDePasse; one that an earlier version saved in clear is
+        /// read as it is.
+        /// </summary>
+        private static string lireMotDePasse(string pwd)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(pwd), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException) { return pwd; }
+            catch (CryptographicException) { return pwd; }
+        }
+
+        /// <summary>
         /// verify if user exist
         /// </summary>
         /// <param name="login"></param>
@@ -206,7 +233,7 @@ namespace VelmeTia
                     String suser = node.Attributes["user"].InnerText;
                     if (login.ToUpper().Equals(suser.ToUpper()))
                     {
-                        strRet = node.Attributes["pwd"].InnerText;
+                        strRet = lireMotDePasse(node.Attributes["pwd"].InnerText);
                     }
 
                 }
@@ -307,7 +334,14 @@ namespace VelmeTia
                 doLogin();
             
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // An unreadable saved login is dropped, as doLogin drops one that fails its checks.
+                ToolKit.deleteFile(Parametre.sDataFileLoginXml);
+                FrmWait.CloseSplashScreen();
+                this.Enabled = true;
+                MessageBox.Show(ex.Message, ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         public void parseloginXml()
         {
@@ -321,7 +355,7 @@ namespace VelmeTia
             foreach (System.Xml.XmlNode node in nodes)
             {
                 this.txtUser.Text = node.Attributes["user"].InnerText;
-                this.txtMotDePass.Text = node.Attributes["pwd"].InnerText;
+                this.txtMotDePass.Text = lireMotDePasse(node.Attributes["pwd"].InnerText);
             }
 
 

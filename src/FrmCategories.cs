@@ -188,10 +188,10 @@ namespace VelmeTia
                 sCat = ToolKit.getMessage("323") + " : " + listBoxMere.Text + " - " + listBoxEnfant1.Text + " - " + listBoxEnfant2.Text + " - " + listBoxEnfant3.Text;
                 this.categorieText = listBoxMere.Text + " - " + listBoxEnfant1.Text + " - " + listBoxEnfant2.Text + " - " + listBoxEnfant3.Text;
                 labelCategorie.Text = sCat;
-                // Here the fetched children rebind this same list, replacing the entries the user
-                // was choosing from.
-                construireList(listBoxEnfant3, transformData(getCategorie(sId)));
+                // The clicked name is taken before the fetched children rebind this same list,
+                // replacing the entries the user was choosing from.
                 this.categorie = new Categorie(sId, listBoxEnfant3.Text);
+                construireList(listBoxEnfant3, transformData(getCategorie(sId)));
             }
 
         }

@@ -50,11 +50,11 @@ namespace VelmeTia
                         var objHttp = new postHttp();
                         // The post blocks the UI thread; the wait cursor covers that pause.
                         Cursor.Current = Cursors.WaitCursor;
-                        var htmlResponse = objHttp.HttpPost(Parametre.sHTTPLoginOublie, "email=" + txtInPut.Text.Trim ());
+                        var htmlResponse = objHttp.HttpPost(Parametre.sHTTPLoginOublie, "email=" + Uri.EscapeDataString(txtInPut.Text.Trim ()));
                         Cursor.Current = Cursors.Default;
                         // A reply starting with "1" serves as the message key itself; any other
-                        // reply shows message 215.
-                        if (!htmlResponse.Substring(0, 1).Equals("1"))
+                        // reply, an empty one included, shows message 215.
+                        if (!htmlResponse.StartsWith("1"))
                         {
                             MessageBox.Show(ToolKit.getMessage("215"), ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }

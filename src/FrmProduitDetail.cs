@@ -274,7 +274,9 @@ namespace VelmeTia
             comboPayementCondition.Items.Add(ToolKit.getMessage("483"));
 
             checkReactivation.Text = ToolKit.getMessage("484");
-            labelReactivation.Text = ToolKit.getMessage("485");
+            // Add mode keeps its own text, set above.
+            if (!sMode.Equals(Parametre.MODEAJOUT))
+                labelReactivation.Text = ToolKit.getMessage("485");
             comboDatestartType.Items.Add(ToolKit.getMessage("321"));
             comboDatestartType.Items.Add(ToolKit.getMessage("322"));
             labelDuree.Text = ToolKit.getMessage("329");
@@ -909,7 +911,7 @@ namespace VelmeTia
                 }
 
                 // The wait screen is shown and the caller's form is disabled while saving. That
-                // form is re-enabled only on success, before the confirmation message.
+                // form is re-enabled afterwards; a failed save keeps it open with what was entered.
                 FrmWait.ShowSplashScreen(ToolKit.getMessage("335"));
                 if (Parametre.frmXtDetail != null)
                     Parametre.frmXtDetail.Enabled = false;
@@ -936,6 +938,13 @@ namespace VelmeTia
                     MessageBox.Show(this, sMode.Equals(Parametre.MODEAJOUT) ? ToolKit.getMessage("312") : sMode.Equals(Parametre.MODEMODIF) ? ToolKit.getMessage("313") : ToolKit.getMessage("328"),
                                     ToolKit.getLabelExtra("308"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+                else
+                {
+                    if (Parametre.frmXtDetail != null)
+                        Parametre.frmXtDetail.Enabled = true;
+                    MessageBox.Show(this, ToolKit.getMessage("314"), ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 // Releases any bitmaps still held by the loaded product. The catches cover a null
@@ -981,6 +990,7 @@ namespace VelmeTia
             {
                 Image img = Image.FromFile(s);
                 pictureBox1.Image = ToolKit.resizeImage(img, new Size(pictureBox1.Width, pictureBox1.Height));
+                img.Dispose();
                 sPictureName1 = s;
 
                 gererBoutonImage(pictureBox1, buttonChargerImage1, buttonEnlever1, Parametre.MODEAJOUT);
@@ -1074,6 +1084,7 @@ namespace VelmeTia
             {
                 Image img = Image.FromFile(s);
                 pictureBox2.Image = ToolKit.resizeImage(img, new Size(pictureBox2.Width, pictureBox2.Height));
+                img.Dispose();
                 sPictureName2 = s;
                 
                 gererBoutonImage(pictureBox2, buttonChargerImage2, buttonEnlever2, Parametre.MODEAJOUT);
@@ -1087,6 +1098,7 @@ namespace VelmeTia
             {
                 Image img = Image.FromFile(s);
                 pictureBox3.Image = ToolKit.resizeImage(img, new Size(pictureBox3.Width, pictureBox3.Height));
+                img.Dispose();
                 sPictureName3 = s;
                 
                 gererBoutonImage(pictureBox3, buttonChargerImage3, buttonEnlever3, Parametre.MODEAJOUT);
@@ -1095,16 +1107,19 @@ namespace VelmeTia
 
         private void buttonEnlever1_Click(object sender, EventArgs e)
         {
+            sPictureName1 = "";
             gererBoutonImage(pictureBox1, buttonChargerImage1, buttonEnlever1, Parametre.MODEEFFACE);
         }
 
         private void buttonEnlever2_Click(object sender, EventArgs e)
         {
+            sPictureName2 = "";
             gererBoutonImage(pictureBox2, buttonChargerImage2, buttonEnlever2, Parametre.MODEEFFACE);
         }
 
         private void buttonEnlever3_Click(object sender, EventArgs e)
         {
+            sPictureName3 = "";
             gererBoutonImage(pictureBox3, buttonChargerImage3, buttonEnlever3, Parametre.MODEEFFACE);
         }
 

@@ -52,6 +52,39 @@ public class ArticleEditingTests
     }
 
     [Fact]
+    public void RemovedPictureIsNotSavedAndAFailedSaveKeepsTheFormOpen()
+    {
+        Ui.Run(() =>
+        {
+            Stand.Reset();
+            MDIMain main = Stand.LogIn();
+            string lamp = Articles.Picture("lampe.jpg", Color.Wheat), chair = Articles.Picture("chaise.jpg", Color.Tan);
+            using (Dialogs dialogs = new Dialogs().Choose(lamp, chair).On<FrmCategories>(Articles.ChooseLaptops)
+                .On<FrmProduitDetail>(form =>
+                {
+                    Ui.Find<Button>(form, "buttonCategory").PerformClick();
+                    Ui.Find<Button>(form, "buttonChargerImage1").PerformClick();
+                    Ui.Find<Button>(form, "buttonChargerImage2").PerformClick();
+                    Ui.Find<Button>(form, "buttonEnlever2").PerformClick();
+                    Articles.Fill(form, "Lampe de bureau", "45");
+                    File.Delete(lamp);
+                    Articles.Save(form);
+                    Assert.True(form.Visible);
+                    Assert.Equal("Lampe de bureau", Ui.Find<TextBox>(form, "textTitle").Text);
+                    Articles.Picture("lampe.jpg", Color.Wheat);
+                    Articles.Save(form);
+                }))
+            {
+                Articles.Menu(main, "mnuAjouterProduit");
+                Assert.Equal(new[] { "L'article n'a pas pu être enregistré.", "L'article a été ajouté." }, dialogs.Messages);
+            }
+            XElement article = Articles.Local(Articles.Ids().Last());
+            Assert.Matches("^1_[0-9]+lampe\\.jpg$", (string)article.Element("picture1"));
+            Assert.Equal("", (string)article.Element("picture2"));
+        });
+    }
+
+    [Fact]
     public void SavingStopsAtTheFirstFieldCheckWithItsMessage()
     {
         Ui.Run(() =>

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using VelmeTia;
 using VelmeTia.Objtes;
 using VelmeTia.Utilitaires;
@@ -57,13 +58,57 @@ public class LoginTests
     }
 
     [Fact]
+    public void PasswordIsSentAsTyped()
+    {
+        Ui.Run(() =>
+        {
+            Stand.Reset();
+            XDocument site = XDocument.Load(Stand.SiteData);
+            site.Root.Add(new XElement("account", new XAttribute("id", "9"), new XAttribute("username", "pierre"),
+                new XAttribute("password", "p+ss&w=rd"), new XAttribute("email", "pierre@example.org"),
+                new XAttribute("type", "1"), new XAttribute("nb_credits", "1")));
+            site.Save(Stand.SiteData);
+            FormLogin form = new FormLogin();
+            form.Show();
+            Ui.Find<TextBox>(form, "txtUser").Text = "pierre";
+            Ui.Find<TextBox>(form, "txtMotDePass").Text = "p+ss&w=rd";
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Ui.Find<Button>(form, "bttVal").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal("9", Utilisateur.sPersonId);
+        });
+    }
+
+    [Fact]
+    public void UnreadableSavedLoginIsReportedAndTheFormStaysUsable()
+    {
+        Ui.Run(() =>
+        {
+            Stand.Reset();
+            Directory.CreateDirectory(Path.GetDirectoryName(Parametre.sDataFileLoginXml));
+            File.WriteAllText(Parametre.sDataFileLoginXml, "<configuration><login user=\"vendeur\" pwd=");
+            FormLogin form = new FormLogin();
+            using (Dialogs dialogs = new Dialogs())
+            {
+                form.Show();
+                Assert.Single(dialogs.Messages);
+            }
+            Assert.True(form.Enabled);
+            Assert.False(File.Exists(Parametre.sDataFileLoginXml));
+            form.Close();
+        });
+    }
+
+    [Fact]
     public void RememberedLoginFillsThePasswordAndLogsInAtTheNextStart()
     {
         Ui.Run(() =>
         {
             Stand.Reset();
             MDIMain first = Stand.LogIn(remember: true);
-            Assert.Contains("pwd=\"secret\"", File.ReadAllText(Parametre.sDataFileLoginXml));
+            Assert.DoesNotContain("secret", File.ReadAllText(Parametre.sDataFileLoginXml));
             first.Hide();
 
             FormLogin next = new FormLogin();
