@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace VelmeTia
 {
@@ -63,8 +64,8 @@ namespace VelmeTia
             }
 
             // This is reached after both exports return, including when the user cancels the file
-            // dialog or the export fails. Neither catch block closes the wait screen, so this call
-            // does it on those paths.
+            // dialog or the export fails. Each export closes its wait screen itself, so this call
+            // only makes sure none is left.
             FrmWait.CloseSplashScreen();
         }
         
@@ -119,10 +120,12 @@ namespace VelmeTia
                         ToolKit.getLabelExtra("308"),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch
+            catch (Exception ex)
             {
                 // Unlock the screen
                 if (Parametre.frmMain != null) Parametre.frmMain.Enabled = true;
+                FrmWait.CloseSplashScreen();
+                MessageBox.Show(ToolKit.getMessage("536") + " - " + ex.Message, ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         
@@ -133,6 +136,9 @@ namespace VelmeTia
         /// </summary>
         public void doTraitementExcel()
         {
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
+            Microsoft.Office.Interop.Excel._Workbook classeur = null;
+            bool bEnregistre = false;
             try
             {
                 // A null path means the dialog was cancelled. As with the text export, this return
@@ -150,10 +156,10 @@ namespace VelmeTia
 
                 // Starts an Excel instance through COM. Nothing is shown to the user while the
                 // sheet is filled.
-                Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
+                excelApp = new Microsoft.Office.Interop.Excel.Application();
                 // xlWBATWorksheet creates a workbook with a single worksheet, so ActiveSheet is
                 // that sheet.
-                Microsoft.Office.Interop.Excel._Workbook classeur = excelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlWBATemplate.xlWBATWorksheet);
+                classeur = excelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlWBATemplate.xlWBATWorksheet);
                 Microsoft.Office.Interop.Excel._Worksheet feuilleTest = classeur.ActiveSheet;
                 // The title takes columns b to e over rows 2 and 3. The cells are merged into one
                 // block before the value is set, so the text belongs to the whole block.
@@ -184,6 +190,7 @@ namespace VelmeTia
                 // The true argument saves the workbook to sPathFile as part of closing it. The
                 // path is the only place the workbook is written.
                 classeur.Close(true, sPathFile, Missing);
+                bEnregistre = true;
 
                 FrmWait.CloseSplashScreen();
 
@@ -197,10 +204,21 @@ namespace VelmeTia
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
-            catch
+            catch (Exception ex)
             {
                 // Unlock the screen
                 if (Parametre.frmMain != null) Parametre.frmMain.Enabled = true;
+                FrmWait.CloseSplashScreen();
+                MessageBox.Show(ToolKit.getMessage("536") + " - " + ex.Message, ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // Whatever the outcome, a workbook left open by a failure is closed unsaved, and
+                // Excel is quit and let go, so that no hidden Excel stays behind.
+                if (classeur != null && !bEnregistre) classeur.Close(false, Type.Missing, Type.Missing);
+                if (excelApp != null) excelApp.Quit();
+                foreach (object oCom in new object[] { classeur, excelApp })
+                    if (oCom != null && Marshal.IsComObject(oCom)) Marshal.FinalReleaseComObject(oCom);
             }
         }
 

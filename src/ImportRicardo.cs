@@ -33,6 +33,7 @@ namespace VelmeTia
             else
             {
 
+                StreamReader objReader = null;
                 try
                 {
                     FrmWait.ShowSplashScreen(ToolKit.getMessage("335"));
@@ -42,7 +43,7 @@ namespace VelmeTia
                     List<Produit> lProds = new List<Produit>();
                     // The export is read as ISO-8859-1; reading it as UTF-8 would garble accented
                     // characters.
-                    StreamReader objReader = new StreamReader(fileName, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                    objReader = new StreamReader(fileName, System.Text.Encoding.GetEncoding("ISO-8859-1"));
 
 
                     int i = -1;
@@ -67,8 +68,12 @@ namespace VelmeTia
                 }
                 catch (Exception erreur)
                 {
-                    // On an exception the reader is not closed, and the splash screen and the
-                    // disabled main form are left as they were.
+                    // On an exception the reader is closed, and the splash screen and the main
+                    // form are given back before the message.
+                    if (objReader != null) objReader.Close();
+                    FrmWait.CloseSplashScreen();
+                    if (Parametre.frmMain != null)
+                        Parametre.frmMain.Enabled = true;
                     MessageBox.Show(ToolKit.getMessage("537") + " - " + erreur.Message, ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // Runs after both success and failure and assumes frmMain is set, unlike the null
@@ -103,8 +108,10 @@ namespace VelmeTia
                         //Première ligne on prend le numéro de la dernière ligne du grid
                         int nbLigneGridDataXtVente = Parametre.frmXtVente.gridXtEnVente.Rows.Count - 1;
                         // A leading "-" plus the current time marks a locally created article. Two
-                        // products in the same second get the same id.
+                        // products within one tick of the clock would get the same id, so the next
+                        // tick is awaited while the id is taken.
                         prod.idarticle = "-" + ToolKit.getDateHourMinSecond();
+                        while (ToolKit.getSelectedProduit(prod.idarticle) != null) prod.idarticle = "-" + ToolKit.getDateHourMinSecond();
                         ToolKit.bindingDataToGrid(prod, nbLigneGridDataXtVente, Parametre.MODEAJOUT);
                     }
                     catch (Exception err)

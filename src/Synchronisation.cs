@@ -23,6 +23,10 @@ namespace VelmeTia
         /// Local-only articles to create online, keyed 0, -1, -2 and so on.
         /// </summary>
         private Hashtable hAjoutVersOnline = new Hashtable();
+        /// <summary>
+        /// Local articles written back into the reloaded local file, keyed by their element: those
+        /// whose post failed or never ran, and those the user chose to leave as they are.
+        /// </summary>
         private Hashtable hInsertVersLocale = new Hashtable();
         /// <summary>
         /// Articles the user or the deletion flag sends to online deletion, keyed by id.
@@ -68,6 +72,8 @@ namespace VelmeTia
             // local or online change.
             if (sRes.StartsWith("0"))
             {
+                FrmWait.CloseSplashScreen();
+                Cursor.Current = Cursors.Default;
                 ToolKit.bringMeToFront();
                 MessageBox.Show(ToolKit.getMessage(sRes), ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 MessageBox.Show(ToolKit.getMessage("558"), ToolKit.getLabelExtra("308"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -131,8 +137,9 @@ namespace VelmeTia
                 }
 
 
-                // All network work happens here. The local data file is deleted afterwards
-                // whatever the outcome, and the grid reload at 118 then rebuilds the view.
+                // All network work happens here. The local data file is deleted afterwards and
+                // the grid reload rebuilds it from the site; the local articles that were not
+                // sent then go back into it, over the site's version.
                 String sValStatus = reCreateDataLocale();
 
 
@@ -145,6 +152,24 @@ namespace VelmeTia
 
 
                 Parametre.frmXtVente.loadDataInGrid(0);
+
+                if (hInsertVersLocale.Count > 0 && System.IO.File.Exists(Parametre.sDataFileXml))
+                {
+                    XmlDocument oDocRecharge = new XmlDocument();
+                    oDocRecharge.Load(Parametre.sDataFileXml);
+                    foreach (XmlNode oNodeProd in hInsertVersLocale.Values)
+                    {
+                        XmlNode oNodeGarde = oDocRecharge.ImportNode(oNodeProd, true);
+                        XmlNode oNodeSite = oDocRecharge.SelectSingleNode("//articles/article[@id='" + oNodeProd.Attributes["id"].Value + "']");
+                        if (oNodeSite != null)
+                            oNodeSite.ParentNode.ReplaceChild(oNodeGarde, oNodeSite);
+                        else
+                            oDocRecharge.DocumentElement.AppendChild(oNodeGarde);
+                    }
+                    using (XmlTextWriter writer = new XmlTextWriter(Parametre.sDataFileXml, Encoding.UTF8))
+                        oDocRecharge.Save(writer);
+                    Parametre.frmXtVente.loadDataInGrid(0);
+                }
 
 
                 FrmWait.CloseSplashScreen();
@@ -261,32 +286,31 @@ namespace VelmeTia
             postHttp oPost = new postHttp();
 
 
-            // Values are concatenated into the post body as they are, without URL encoding. A "&"
-            // or "=" inside a title or description therefore changes the fields the server
-            // receives.
-            String sReturn = oPost.HttpPost(Parametre.sHHTPModifArticle, "article_id=" + oProdInfoACreer.idarticle
-                                 + "&person_id=" + oProdInfoACreer.person_id
-                                 + "&type=" + oProdInfoACreer.type
-                                 + "&category=" + oProdInfoACreer.category_id
-                                 + "&title=" + oProdInfoACreer.title
-                                 + "&description=" + oProdInfoACreer.description
-                                 + "&waranty=" + oProdInfoACreer.waranty
-                                 + "&waranty_text=" + oProdInfoACreer.waranty_text
-                                 + "&state=" + oProdInfoACreer.state
-                                 + "&start_price=" + oProdInfoACreer.start_price
-                                 + "&step_price=" + oProdInfoACreer.step_price
-                                 + "&direct_price=" + oProdInfoACreer.direct_price
-                                 + "&disponibility=" + oProdInfoACreer.disponibility
-                                 + "&nb_articles=" + oProdInfoACreer.nb_articles
-                                 + "&shipping_type=" + oProdInfoACreer.shipping_type
-                                 + "&shipping_text=" + oProdInfoACreer.shipping_text
-                                 + "&shipping_price=" + oProdInfoACreer.shipping_price
-                                 + "&payement_condition=" + oProdInfoACreer.payement_condition
-                                 + "&payement_text=" + oProdInfoACreer.payement_text
-                                 + "&payement_method=" + oProdInfoACreer.payement_method
-                                 + "&picture0=" + oProdInfoACreer.picture1
-                                 + "&picture1=" + oProdInfoACreer.picture2
-                                 + "&picture2=" + oProdInfoACreer.picture3 
+            // Each value is URL-encoded, so a "&", "=", "+" or "%" inside a title or description
+            // reaches the server as typed.
+            String sReturn = oPost.HttpPost(Parametre.sHHTPModifArticle, "article_id=" + Uri.EscapeDataString(oProdInfoACreer.idarticle)
+                                 + "&person_id=" + Uri.EscapeDataString(oProdInfoACreer.person_id)
+                                 + "&type=" + Uri.EscapeDataString(oProdInfoACreer.type)
+                                 + "&category=" + Uri.EscapeDataString(oProdInfoACreer.category_id)
+                                 + "&title=" + Uri.EscapeDataString(oProdInfoACreer.title)
+                                 + "&description=" + Uri.EscapeDataString(oProdInfoACreer.description)
+                                 + "&waranty=" + Uri.EscapeDataString(oProdInfoACreer.waranty)
+                                 + "&waranty_text=" + Uri.EscapeDataString(oProdInfoACreer.waranty_text)
+                                 + "&state=" + Uri.EscapeDataString(oProdInfoACreer.state)
+                                 + "&start_price=" + Uri.EscapeDataString(oProdInfoACreer.start_price)
+                                 + "&step_price=" + Uri.EscapeDataString(oProdInfoACreer.step_price)
+                                 + "&direct_price=" + Uri.EscapeDataString(oProdInfoACreer.direct_price)
+                                 + "&disponibility=" + Uri.EscapeDataString(oProdInfoACreer.disponibility)
+                                 + "&nb_articles=" + Uri.EscapeDataString(oProdInfoACreer.nb_articles)
+                                 + "&shipping_type=" + Uri.EscapeDataString(oProdInfoACreer.shipping_type)
+                                 + "&shipping_text=" + Uri.EscapeDataString(oProdInfoACreer.shipping_text)
+                                 + "&shipping_price=" + Uri.EscapeDataString(oProdInfoACreer.shipping_price)
+                                 + "&payement_condition=" + Uri.EscapeDataString(oProdInfoACreer.payement_condition)
+                                 + "&payement_text=" + Uri.EscapeDataString(oProdInfoACreer.payement_text)
+                                 + "&payement_method=" + Uri.EscapeDataString(oProdInfoACreer.payement_method)
+                                 + "&picture0=" + Uri.EscapeDataString(oProdInfoACreer.picture1)
+                                 + "&picture1=" + Uri.EscapeDataString(oProdInfoACreer.picture2)
+                                 + "&picture2=" + Uri.EscapeDataString(oProdInfoACreer.picture3) 
                                  );
 
             if (sReturn.StartsWith("0"))
@@ -422,36 +446,36 @@ namespace VelmeTia
             postHttp oPost = new postHttp();
 
 
-            String sReturn = oPost.HttpPost(Parametre.sHHTPReloadArticle, "article_id=" + oProdInfoACreer.idarticle 
-                                 + "&person_id=" + oProdInfoACreer.person_id
-                                 + "&type=" + oProdInfoACreer.type
-                                 + "&category=" + oProdInfoACreer.category_id
-                                 + "&title=" + oProdInfoACreer.title
-                                 + "&description=" + oProdInfoACreer.description
-                                 + "&waranty=" + oProdInfoACreer.waranty
-                                 + "&waranty_text=" + oProdInfoACreer.waranty_text
-                                 + "&state=" + oProdInfoACreer.state
-                                 + "&start_price=" + oProdInfoACreer.start_price
-                                 + "&step_price=" + oProdInfoACreer.step_price
-                                 + "&direct_price=" + oProdInfoACreer.direct_price
-                                 + "&disponibility=" + oProdInfoACreer.disponibility
-                                 + "&nb_articles=" + oProdInfoACreer.nb_articles
-                                 + "&shipping_type=" + oProdInfoACreer.shipping_type
-                                 + "&shipping_text=" + oProdInfoACreer.shipping_text
-                                 + "&shipping_price=" + oProdInfoACreer.shipping_price
-                                 + "&payement_condition=" + oProdInfoACreer.payement_condition
-                                 + "&payement_text=" + oProdInfoACreer.payement_text
-                                 + "&payement_method=" + oProdInfoACreer.payement_method
-                                 + "&reactivation=" + oProdInfoACreer.reactivation
-                                 + "&nb_days_reactivation=" + oProdInfoACreer.nb_days_reactivation
-                                 + "&date_start_type=" + oProdInfoACreer.date_start_type
-                                 + "&date_start=" + oProdInfoACreer.date_start
-                                 + "&time_start=" + oProdInfoACreer.time_start
-                                 + "&nb_days=" + oProdInfoACreer.nb_days
-                                 + "&nb_hours=" + oProdInfoACreer.nb_hours
-                                 + "&picture0=" + oProdInfoACreer.picture1
-                                 + "&picture1=" + oProdInfoACreer.picture2
-                                 + "&picture2=" + oProdInfoACreer.picture3 
+            String sReturn = oPost.HttpPost(Parametre.sHHTPReloadArticle, "article_id=" + Uri.EscapeDataString(oProdInfoACreer.idarticle) 
+                                 + "&person_id=" + Uri.EscapeDataString(oProdInfoACreer.person_id)
+                                 + "&type=" + Uri.EscapeDataString(oProdInfoACreer.type)
+                                 + "&category=" + Uri.EscapeDataString(oProdInfoACreer.category_id)
+                                 + "&title=" + Uri.EscapeDataString(oProdInfoACreer.title)
+                                 + "&description=" + Uri.EscapeDataString(oProdInfoACreer.description)
+                                 + "&waranty=" + Uri.EscapeDataString(oProdInfoACreer.waranty)
+                                 + "&waranty_text=" + Uri.EscapeDataString(oProdInfoACreer.waranty_text)
+                                 + "&state=" + Uri.EscapeDataString(oProdInfoACreer.state)
+                                 + "&start_price=" + Uri.EscapeDataString(oProdInfoACreer.start_price)
+                                 + "&step_price=" + Uri.EscapeDataString(oProdInfoACreer.step_price)
+                                 + "&direct_price=" + Uri.EscapeDataString(oProdInfoACreer.direct_price)
+                                 + "&disponibility=" + Uri.EscapeDataString(oProdInfoACreer.disponibility)
+                                 + "&nb_articles=" + Uri.EscapeDataString(oProdInfoACreer.nb_articles)
+                                 + "&shipping_type=" + Uri.EscapeDataString(oProdInfoACreer.shipping_type)
+                                 + "&shipping_text=" + Uri.EscapeDataString(oProdInfoACreer.shipping_text)
+                                 + "&shipping_price=" + Uri.EscapeDataString(oProdInfoACreer.shipping_price)
+                                 + "&payement_condition=" + Uri.EscapeDataString(oProdInfoACreer.payement_condition)
+                                 + "&payement_text=" + Uri.EscapeDataString(oProdInfoACreer.payement_text)
+                                 + "&payement_method=" + Uri.EscapeDataString(oProdInfoACreer.payement_method)
+                                 + "&reactivation=" + Uri.EscapeDataString(oProdInfoACreer.reactivation)
+                                 + "&nb_days_reactivation=" + Uri.EscapeDataString(oProdInfoACreer.nb_days_reactivation)
+                                 + "&date_start_type=" + Uri.EscapeDataString(oProdInfoACreer.date_start_type)
+                                 + "&date_start=" + Uri.EscapeDataString(oProdInfoACreer.date_start)
+                                 + "&time_start=" + Uri.EscapeDataString(oProdInfoACreer.time_start)
+                                 + "&nb_days=" + Uri.EscapeDataString(oProdInfoACreer.nb_days)
+                                 + "&nb_hours=" + Uri.EscapeDataString(oProdInfoACreer.nb_hours)
+                                 + "&picture0=" + Uri.EscapeDataString(oProdInfoACreer.picture1)
+                                 + "&picture1=" + Uri.EscapeDataString(oProdInfoACreer.picture2)
+                                 + "&picture2=" + Uri.EscapeDataString(oProdInfoACreer.picture3) 
                                  );
 
             if (sReturn.StartsWith("0"))
@@ -557,35 +581,35 @@ namespace VelmeTia
 
 
             String sReturn = oPost.HttpPost(Parametre.sHTTPAjoutArticle, "sell_state=1"
-                                 + "&person_id=" + oProdInfoACreer.person_id
-                                 + "&type=" + oProdInfoACreer.type
-                                 + "&category=" + oProdInfoACreer.category_id
-                                 + "&title=" + oProdInfoACreer.title
-                                 + "&description=" + oProdInfoACreer.description
-                                 + "&waranty=" + oProdInfoACreer.waranty
-                                 + "&waranty_text=" + oProdInfoACreer.waranty_text
-                                 + "&state=" + oProdInfoACreer.state
-                                 + "&start_price=" + oProdInfoACreer.start_price
-                                 + "&step_price=" + oProdInfoACreer.step_price
-                                 + "&direct_price=" + oProdInfoACreer.direct_price
-                                 + "&disponibility=" + oProdInfoACreer.disponibility
-                                 + "&nb_articles=" + oProdInfoACreer.nb_articles
-                                 + "&shipping_type=" + oProdInfoACreer.shipping_type
-                                 + "&shipping_text=" + oProdInfoACreer.shipping_text
-                                 + "&shipping_price=" + oProdInfoACreer.shipping_price
-                                 + "&payement_condition=" + oProdInfoACreer.payement_condition
-                                 + "&payement_text=" + oProdInfoACreer.payement_text
-                                 + "&payement_method=" + oProdInfoACreer.payement_method
-                                 + "&reactivation=" + oProdInfoACreer.reactivation
-                                 + "&nb_days_reactivation=" + oProdInfoACreer.nb_days_reactivation
-                                 + "&date_start_type=" + oProdInfoACreer.date_start_type
-                                 + "&date_start=" + oProdInfoACreer.date_start
-                                 + "&time_start=" + oProdInfoACreer.time_start
-                                 + "&nb_days=" + oProdInfoACreer.nb_days
-                                 + "&nb_hours=" + oProdInfoACreer.nb_hours
-                                 + "&picture0=" + oProdInfoACreer.picture1
-                                 + "&picture1=" + oProdInfoACreer.picture2
-                                 + "&picture2=" + oProdInfoACreer.picture3 
+                                 + "&person_id=" + Uri.EscapeDataString(oProdInfoACreer.person_id)
+                                 + "&type=" + Uri.EscapeDataString(oProdInfoACreer.type)
+                                 + "&category=" + Uri.EscapeDataString(oProdInfoACreer.category_id)
+                                 + "&title=" + Uri.EscapeDataString(oProdInfoACreer.title)
+                                 + "&description=" + Uri.EscapeDataString(oProdInfoACreer.description)
+                                 + "&waranty=" + Uri.EscapeDataString(oProdInfoACreer.waranty)
+                                 + "&waranty_text=" + Uri.EscapeDataString(oProdInfoACreer.waranty_text)
+                                 + "&state=" + Uri.EscapeDataString(oProdInfoACreer.state)
+                                 + "&start_price=" + Uri.EscapeDataString(oProdInfoACreer.start_price)
+                                 + "&step_price=" + Uri.EscapeDataString(oProdInfoACreer.step_price)
+                                 + "&direct_price=" + Uri.EscapeDataString(oProdInfoACreer.direct_price)
+                                 + "&disponibility=" + Uri.EscapeDataString(oProdInfoACreer.disponibility)
+                                 + "&nb_articles=" + Uri.EscapeDataString(oProdInfoACreer.nb_articles)
+                                 + "&shipping_type=" + Uri.EscapeDataString(oProdInfoACreer.shipping_type)
+                                 + "&shipping_text=" + Uri.EscapeDataString(oProdInfoACreer.shipping_text)
+                                 + "&shipping_price=" + Uri.EscapeDataString(oProdInfoACreer.shipping_price)
+                                 + "&payement_condition=" + Uri.EscapeDataString(oProdInfoACreer.payement_condition)
+                                 + "&payement_text=" + Uri.EscapeDataString(oProdInfoACreer.payement_text)
+                                 + "&payement_method=" + Uri.EscapeDataString(oProdInfoACreer.payement_method)
+                                 + "&reactivation=" + Uri.EscapeDataString(oProdInfoACreer.reactivation)
+                                 + "&nb_days_reactivation=" + Uri.EscapeDataString(oProdInfoACreer.nb_days_reactivation)
+                                 + "&date_start_type=" + Uri.EscapeDataString(oProdInfoACreer.date_start_type)
+                                 + "&date_start=" + Uri.EscapeDataString(oProdInfoACreer.date_start)
+                                 + "&time_start=" + Uri.EscapeDataString(oProdInfoACreer.time_start)
+                                 + "&nb_days=" + Uri.EscapeDataString(oProdInfoACreer.nb_days)
+                                 + "&nb_hours=" + Uri.EscapeDataString(oProdInfoACreer.nb_hours)
+                                 + "&picture0=" + Uri.EscapeDataString(oProdInfoACreer.picture1)
+                                 + "&picture1=" + Uri.EscapeDataString(oProdInfoACreer.picture2)
+                                 + "&picture2=" + Uri.EscapeDataString(oProdInfoACreer.picture3) 
                                  );
 
             if (sReturn.StartsWith("0"))
@@ -656,21 +680,23 @@ namespace VelmeTia
         private String reCreateDataLocale()
         {
             String sReturn = "OK";
+            String sMessage = "";
 
-           
+            // Every queued article is kept for the local file until its post goes through.
+            foreach (Hashtable hFile in new Hashtable[] { hDeleteVersOnline, hModifier, hAjoutVersOnline })
+                foreach (XmlNode oNodeProd in hFile.Values)
+                    hInsertVersLocale[oNodeProd] = oNodeProd;
 
-            // Any exception thrown inside is swallowed. Whatever messages were gathered before it
-            // are then lost, and the method returns "OK".
+            // An exception thrown inside ends the run; its text follows the messages gathered
+            // before it.
             try
             {
-
-                String sMessage = "";
 
 
                 foreach (XmlNode oNodeProd in hDeleteVersOnline.Values)
                 {
 
-                    sMessage += deleteProduit(oNodeProd);
+                    sMessage += envoye(oNodeProd, deleteProduit(oNodeProd));
 
                 }
 
@@ -691,7 +717,7 @@ namespace VelmeTia
                     // online, so it is added rather than updated.
                     if (sRef.Trim().StartsWith("-"))
                     {
-                        sMessage += ajouterProduit(oNodeProd);
+                        sMessage += envoye(oNodeProd, ajouterProduit(oNodeProd));
                     }
                     else
                     {
@@ -700,13 +726,13 @@ namespace VelmeTia
                         if (sRemise.Equals("1"))
                         {
 
-                            sMessage += remiseEnVenteProduit(oNodeProd);
+                            sMessage += envoye(oNodeProd, remiseEnVenteProduit(oNodeProd));
 
                         }
                         else
                         {
 
-                            sMessage += modifierProduit(oNodeProd);
+                            sMessage += envoye(oNodeProd, modifierProduit(oNodeProd));
                         }
                     }
                 }
@@ -721,7 +747,7 @@ namespace VelmeTia
                 // handled.
                 foreach (XmlNode oNodeProd in hAjoutVersOnline.Values)
                 {
-                    sMessage += ajouterProduit(oNodeProd);
+                    sMessage += envoye(oNodeProd, ajouterProduit(oNodeProd));
                 }
  
 
@@ -729,13 +755,23 @@ namespace VelmeTia
                     sReturn = sMessage;
 
             }
-            catch
+            catch (Exception ex)
             {
-                
+                sReturn = sMessage + ex.Message;
             }
 
 
             return sReturn;
+        }
+
+        /// <summary>
+        /// Hands on a post's error text; an article whose post went through is no longer kept for
+        /// the local file.
+        /// </summary>
+        private String envoye(XmlNode oNodeProd, String sErreur)
+        {
+            if (sErreur.Equals("")) hInsertVersLocale.Remove(oNodeProd);
+            return sErreur;
         }
 
         private Hashtable getAddToLocale(XmlDocument xDocLocale)
@@ -951,7 +987,7 @@ namespace VelmeTia
                 ToolKit.bringMeToFront();
 
                 // Only choice "1" queues the article. Any other answer leaves it out of every
-                // queue, so neither side is touched for it in this run.
+                // queue, so neither side is touched for it in this run: its local version is kept.
                 if (fr.sChoix.Equals("1"))
                 {
                     if (bDel)
@@ -963,6 +999,11 @@ namespace VelmeTia
                         hModifier.Add(sId, oNode);
                     }
                 }
+                else
+                {
+                    hInsertVersLocale.Add(oNode, oNode);
+                }
+                fr.Dispose();
             }
             else
             {

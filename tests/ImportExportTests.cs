@@ -109,6 +109,22 @@ public class ImportExportTests
     }
 
     [Fact]
+    public void ExcelExportToAMissingFolderSaysItFailed()
+    {
+        Ui.Run(() =>
+        {
+            Stand.Reset();
+            MDIMain main = Stand.LogIn();
+            using (Dialogs dialogs = new Dialogs().Choose(Path.Combine(Path.GetTempPath(), "absent", "articles.xls")))
+            {
+                Articles.Menu(main, "mnuExporterExcel");
+                Assert.StartsWith("L'exportation a échoué - ", dialogs.Messages.Single());
+            }
+            Assert.True(main.Enabled);
+        });
+    }
+
+    [Fact]
     public void EmptyGridExportsNothing()
     {
         Ui.Run(() =>

@@ -102,6 +102,28 @@ public class LoginTests
     }
 
     [Fact]
+    public void MessagesFileSkipsTheLinesItCannotRead()
+    {
+        Ui.Run(() =>
+        {
+            string langue = Parametre.sLangue;
+            string fichier = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "messages.xx.properties");
+            File.WriteAllLines(fichier, new[] { "210:Premier", "", "# commentaire", "210:Doublon", "211:Dernier" });
+            try
+            {
+                Parametre.sLangue = "xx";
+                MessageExterne messages = new MessageExterne();
+                Assert.Equal(new[] { "Premier", "Dernier" }, new[] { messages.getMessage("210"), messages.getMessage("211") });
+            }
+            finally
+            {
+                Parametre.sLangue = langue;
+                File.Delete(fichier);
+            }
+        });
+    }
+
+    [Fact]
     public void RememberedLoginFillsThePasswordAndLogsInAtTheNextStart()
     {
         Ui.Run(() =>

@@ -43,7 +43,7 @@ public class SynchronisationTests
             {
                 Articles.Menu(main, "mnuAjouterProduit");
             }
-            EditTitle(main, "1001", "Portable et sa housse");
+            EditTitle(main, "1001", "Portable + housse = 100% neuf");
             Articles.Select("1004");
             using (new Dialogs().On<FrmProduitDetail>(form => { Articles.Fill(form, "Clavier mécanique suisse", "60"); Articles.Save(form); }))
             {
@@ -68,7 +68,7 @@ public class SynchronisationTests
                 Assert.True(File.Exists(Path.Combine(folder, "1006_1.png")), folder);
                 Assert.Empty(Directory.GetFiles(folder, "?_*"));
             }
-            Assert.Equal("Portable et sa housse", (string)Stand.SiteArticle("1001").Element("title"));
+            Assert.Equal("Portable + housse = 100% neuf", (string)Stand.SiteArticle("1001").Element("title"));
             Assert.Equal("1", (string)Stand.SiteArticle("1004").Element("sell_state"));
             Assert.Equal("60.00", (string)Stand.SiteArticle("1004").Element("direct_price"));
             Assert.Null(Stand.SiteArticle("1005"));
@@ -125,6 +125,31 @@ public class SynchronisationTests
             Assert.Equal("Portable modifié ici", (string)Stand.SiteArticle("1001").Element("title"));
             Assert.Equal("Modifié sur le site", (string)Stand.SiteArticle("1005").Element("title"));
             Assert.Equal("2026-12-31 00:00:00", (string)Stand.SiteArticle("1005").Element("date_modification"));
+            Assert.Equal("Sécateur modifié ici", (string)Articles.Local("1005").Element("title"));
+        });
+    }
+
+    [Fact]
+    public void ArticleThatCannotBeSentEndsInTheFailureMessageAndStaysLocal()
+    {
+        Ui.Run(() =>
+        {
+            Stand.Reset();
+            MDIMain main = Stand.LogIn();
+            string csv = Path.Combine(Path.GetTempPath(), "perdue.csv");
+            string[] line = Enumerable.Repeat("", 59).ToArray();
+            line[7] = "Photo perdue"; line[24] = "http://127.0.0.1:8088/pictures/articles/absente.jpg";
+            File.WriteAllLines(csv, new[] { "en-tete", string.Join(";", line) });
+            using (new Dialogs().Choose(csv))
+            {
+                Articles.Menu(main, "mnuImporter");
+            }
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Articles.Menu(main, "mnuSynchroniser");
+                Assert.StartsWith("La synchronisation a échoué.", dialogs.Messages.Single());
+            }
+            Assert.Equal("Photo perdue", Parametre.frmXtVente.gridXtEnVente.Rows[5].Cells[1].Value);
         });
     }
 
@@ -144,6 +169,7 @@ public class SynchronisationTests
                     + "Cette opération n'est pas permise pour cet article.. " }, dialogs.Messages);
             }
             Assert.Equal("Ordinateur portable 14 pouces", (string)Stand.SiteArticle("1001").Element("title"));
+            Assert.Equal("Portable et sa housse", Parametre.frmXtVente.gridXtEnVente.Rows[0].Cells[1].Value);
             Assert.True(File.Exists(Parametre.sRepertoireImage + "1001_0.jpg"));
             Assert.True(File.Exists(Parametre.sRepertoireImage + Parametre.sftpThumbs + "1001_0.jpg"));
         });

@@ -48,6 +48,9 @@ namespace VelmeTia.Utilitaires
                 }
                 finally
                 {
+                    if (img != null)
+                        img.Dispose();
+
                     if (inout != null)
                         inout.Close();
 
@@ -158,7 +161,7 @@ namespace VelmeTia.Utilitaires
             ftpClient.Password = sLPassword;
             ftpClient.Timeout = 1000000;
             ftpClient.Connect();
-            sTentative = sTentative;
+            sTentative = sLTentative;
             sFtpracine = sLServeur;
 
         }
@@ -359,7 +362,12 @@ namespace VelmeTia.Utilitaires
             try
             {
                 ftpClient.ChangeWorkingDirectory("/");
-                ftpClient.DeleteFile(filename);
+                // A picture already gone from the root still has its thumbnail deleted.
+                try
+                {
+                    ftpClient.DeleteFile(filename);
+                }
+                catch { }
                 ftpClient.ChangeWorkingDirectory(Parametre.sftpThumbs.Replace("\\" , "") );
                 ftpClient.DeleteFile(filename);
             }

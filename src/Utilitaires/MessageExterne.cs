@@ -86,17 +86,18 @@ namespace VelmeTia.Utilitaires
                     //recupe ligne par ligne des messages du fichier externe
                     while ((line = messageFile.ReadLine()) != null)
                     {
-                        // Only the first colon separates code from text; any later colon cuts the
-                        // message short.
-                        string[] TabMes = line.Split(':');
+                        // Only the first colon separates code from text; a later colon belongs to
+                        // the text.
+                        string[] TabMes = line.Split(new char[] { ':' }, 2);
+                        // A line without a colon (blank, comment) or a repeated code is skipped; the
+                        // first text of a code stays.
+                        if (TabMes.Length < 2 || this.hExterneMessage.ContainsKey(TabMes[0])) continue;
 
                         MessageExterne.messageContent mesExConte;
 
 
                         mesExConte.sCode = TabMes[0];
                         mesExConte.sLibMessage = TabMes[1];
-                        // A line without a colon, or a duplicate code, throws and stops loading;
-                        // codes read before it stay in the table.
                         this.hExterneMessage.Add(TabMes[0], mesExConte);
 
 
