@@ -291,10 +291,10 @@ namespace VelmeTia
                         System.Environment.Exit(1);
                     }
                 }
-                XmlNodeList newsNodeList = xdoc.SelectNodes("/articles/article");
-                foreach (XmlNode node in newsNodeList)
+                XmlNodeList articleNodeList = xdoc.SelectNodes("/articles/article");
+                foreach (XmlNode node in articleNodeList)
                 {
-                    Produit obetu = new Produit();
+                    Produit produit = new Produit();
                     try
                     {
                         string slTmp = node.SelectSingleNode("supprimer").InnerText;
@@ -303,98 +303,95 @@ namespace VelmeTia
                     catch { } 
                     // These elements are required: a missing one throws a null reference, and the
                     // outer catch ends the process.
-                    obetu.idarticle = node.Attributes["id"].InnerText;       
-                    obetu.sell_state = node.SelectSingleNode("sell_state").InnerText;       
-                    obetu.state = node.SelectSingleNode("state").InnerText;       
-                    obetu.person_id = node.SelectSingleNode("person_id").InnerText;       
-                    obetu.buyer_id = node.SelectSingleNode("buyer_id").InnerText;       
-                    obetu.type = node.SelectSingleNode("type").InnerText;   
+                    produit.idarticle = node.Attributes["id"].InnerText;       
+                    produit.sell_state = node.SelectSingleNode("sell_state").InnerText;       
+                    produit.state = node.SelectSingleNode("state").InnerText;       
+                    produit.person_id = node.SelectSingleNode("person_id").InnerText;       
+                    produit.buyer_id = node.SelectSingleNode("buyer_id").InnerText;       
+                    produit.type = node.SelectSingleNode("type").InnerText;   
         
-                    obetu.category_id = node.SelectSingleNode("category_id").InnerText;       
-                    obetu.category_name = node.SelectSingleNode("category_name").InnerText;       
-                    obetu.category_list = node.SelectSingleNode("category_list").InnerText;       
-                    obetu.title = node.SelectSingleNode("title").InnerText;       
-                    obetu.description = node.SelectSingleNode("description").InnerText;       
-                    obetu.waranty = node.SelectSingleNode("waranty").InnerText;       
+                    produit.category_id = node.SelectSingleNode("category_id").InnerText;       
+                    produit.category_name = node.SelectSingleNode("category_name").InnerText;       
+                    produit.category_list = node.SelectSingleNode("category_list").InnerText;       
+                    produit.title = node.SelectSingleNode("title").InnerText;       
+                    produit.description = node.SelectSingleNode("description").InnerText;       
+                    produit.waranty = node.SelectSingleNode("waranty").InnerText;       
                     try {
-                        obetu.date_modif = node.SelectSingleNode("date_modification").InnerText; 
+                        produit.date_modif = node.SelectSingleNode("date_modification").InnerText; 
                     }
                     catch
                     { }
-                    obetu.datesynchro = obetu.date_modif;
+                    produit.datesynchro = produit.date_modif;
                     DateTime newDate;
 
 
-                    bValid = DateTime.TryParse(obetu.datesynchro, out newDate);
+                    bValid = DateTime.TryParse(produit.datesynchro, out newDate);
                     // An unparsable or missing modification date is replaced with the current
                     // timestamp.
-                    if (!bValid) obetu.datesynchro = ToolKit.getDateHourMinSecond2();
+                    if (!bValid) produit.datesynchro = ToolKit.getDateHourMinSecond2();
 
-                    obetu.picture1 = node.SelectSingleNode("picture1").InnerText;       
+                    produit.picture1 = node.SelectSingleNode("picture1").InnerText;       
                     ToolKit.createFolder(Parametre.sRepertoireImage);
                     // Picture failures (bad path, failed download, unreadable image) are swallowed
                     // and leave that bitmap unset.
                     try
                     {
-                        string sLocal1 = cheminImage(obetu.picture1);
+                        string sLocal1 = cheminImage(produit.picture1);
                         if (!bLocale)
                         {
-                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + obetu.picture1, sLocal1);
+                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + produit.picture1, sLocal1);
                         }
                         // The Bitmap keeps the file open while it lives, so picture 1 stays locked
                         // as long as the product holds it.
-                        Bitmap btemp = new Bitmap(sLocal1, false);
-                        obetu.pictureBitmap1 = btemp;
+                        produit.pictureBitmap1 = new Bitmap(sLocal1, false);
                     }
                     catch { }
-                    obetu.picture2 = node.SelectSingleNode("picture2").InnerText;       
+                    produit.picture2 = node.SelectSingleNode("picture2").InnerText;       
                     try
                     {
-                        string sLocal2 = cheminImage(obetu.picture2);
+                        string sLocal2 = cheminImage(produit.picture2);
                         if (!bLocale)
                         {
-                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + obetu.picture2, sLocal2);
+                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + produit.picture2, sLocal2);
                         }
-                        Bitmap btemp = new Bitmap(sLocal2, false);
-                        obetu.pictureBitmap2 = btemp;
-                        obetu.pictureBitmap2.Dispose();
+                        produit.pictureBitmap2 = new Bitmap(sLocal2, false);
+                        produit.pictureBitmap2.Dispose();
                     }
                     catch { }
-                    obetu.picture3 = node.SelectSingleNode("picture3").InnerText;
+                    produit.picture3 = node.SelectSingleNode("picture3").InnerText;
                     try
                     {
-                        string sLocal3 = cheminImage(obetu.picture3);
+                        string sLocal3 = cheminImage(produit.picture3);
                         if (!bLocale)
                         {
-                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + obetu.picture3, sLocal3);
+                            obj.LoadPicture(Parametre.sHTTPEmplacementImage + produit.picture3, sLocal3);
                         }
-                        Bitmap btemp = new Bitmap(sLocal3, false);
-                        obetu.pictureBitmap3 = btemp;
-                        obetu.pictureBitmap3.Dispose();
+                        produit.pictureBitmap3 = new Bitmap(sLocal3, false);
+                        produit.pictureBitmap3.Dispose();
                     }
                     catch { }
 
-                    obetu.start_price = node.SelectSingleNode("start_price").InnerText;
-                    obetu.step_price = node.SelectSingleNode("step_price").InnerText;
-                    obetu.direct_price = node.SelectSingleNode("direct_price").InnerText;
-                    obetu.actual_price = node.SelectSingleNode("actual_price").InnerText;
-                    obetu.disponibility = node.SelectSingleNode("disponibility").InnerText;
-                    obetu.nb_articles = node.SelectSingleNode("nb_articles").InnerText;
-                    obetu.nb_bids = node.SelectSingleNode("nb_bids").InnerText;
-                    obetu.shipping_type = node.SelectSingleNode("shipping_type").InnerText;
-                    obetu.shipping_text = node.SelectSingleNode("shipping_text").InnerText;
-                    obetu.shipping_price = node.SelectSingleNode("shipping_price").InnerText;
-                    obetu.payement_condition = node.SelectSingleNode("payement_condition").InnerText;
-                    obetu.payement_text = node.SelectSingleNode("payement_text").InnerText;
-                    obetu.payement_method = node.SelectSingleNode("payement_method").InnerText;
-                    obetu.date_start = node.SelectSingleNode("date_start").InnerText;
-                    obetu.date_stop = node.SelectSingleNode("date_stop").InnerText;
-                    obetu.date_sold = node.SelectSingleNode("date_sold").InnerText;
-                    obetu.reactivation = node.SelectSingleNode("reactivation").InnerText;
-                    obetu.nb_view = node.SelectSingleNode("nb_view").InnerText;    
+                    produit.start_price = node.SelectSingleNode("start_price").InnerText;
+                    produit.step_price = node.SelectSingleNode("step_price").InnerText;
+                    produit.direct_price = node.SelectSingleNode("direct_price").InnerText;
+                    produit.actual_price = node.SelectSingleNode("actual_price").InnerText;
+                    produit.disponibility = node.SelectSingleNode("disponibility").InnerText;
+                    produit.nb_articles = node.SelectSingleNode("nb_articles").InnerText;
+                    produit.nb_bids = node.SelectSingleNode("nb_bids").InnerText;
+                    produit.shipping_type = node.SelectSingleNode("shipping_type").InnerText;
+                    produit.shipping_text = node.SelectSingleNode("shipping_text").InnerText;
+                    produit.shipping_price = node.SelectSingleNode("shipping_price").InnerText;
+                    produit.payement_condition = node.SelectSingleNode("payement_condition").InnerText;
+                    produit.payement_text = node.SelectSingleNode("payement_text").InnerText;
+                    produit.payement_method = node.SelectSingleNode("payement_method").InnerText;
+                    produit.date_start = node.SelectSingleNode("date_start").InnerText;
+                    produit.date_stop = node.SelectSingleNode("date_stop").InnerText;
+                    produit.date_sold = node.SelectSingleNode("date_sold").InnerText;
+                    produit.reactivation = node.SelectSingleNode("reactivation").InnerText;
+                    produit.nb_view = node.SelectSingleNode("nb_view").InnerText;    
                     // "remiseenvente" is optional, unlike the fields above.
-                    if(node.SelectSingleNode("remiseenvente")!=null) obetu.remiseenvente = node.SelectSingleNode("remiseenvente").InnerText;
-                    lProduit.Add(obetu);
+                    if(node.SelectSingleNode("remiseenvente")!=null) produit.remiseenvente = node.SelectSingleNode("remiseenvente").InnerText;
+                    lProduit.Add(produit);
                 }
             }
             catch(Exception ex)
