@@ -182,14 +182,13 @@ namespace VelmeTia
                     putnewLine(ref feuilleTest, prodLocal, iPos);
                     iPos++;
                 }
-                object Missing = Type.Missing;
 
                 // The old file is removed first, so that saving while closing does not run into a
                 // file already at that path.
                 ToolKit.deleteFile(sPathFile);
                 // The true argument saves the workbook to sPathFile as part of closing it. The
                 // path is the only place the workbook is written.
-                classeur.Close(true, sPathFile, Missing);
+                classeur.Close(true, sPathFile, Type.Missing);
                 bEnregistre = true;
 
                 FrmWait.CloseSplashScreen();
@@ -233,62 +232,62 @@ namespace VelmeTia
             // empty, the headers sit on row 5 and items start on row 6. The first item (iPos 0)
             // goes to row 6 and the eleventh (iPos 10) to row 16. If the header row or title
             // height moves, this offset has to move with it.
-            Int32 iXcepl = 6 + iPos;
+            Int32 iLigne = 6 + iPos;
             // Each item fills the 32 columns b to ah, one value per cell, in the same order as the
             // 32 headers written by creerLesEnTeteExcel. Adding, removing or swapping a column
             // here needs the same change there, or values will sit under the wrong header.
-            Microsoft.Office.Interop.Excel.Range plageRange = feuilleTest["b" + iXcepl.ToString(), "b" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange = feuilleTest["b" + iLigne.ToString(), "b" + iLigne.ToString()];
             plageRange.Value2 = prodCr.idarticle;
             plageRange.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange1 = feuilleTest["c" + iXcepl.ToString(), "c" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange1 = feuilleTest["c" + iLigne.ToString(), "c" + iLigne.ToString()];
             plageRange1.Value2 = prodCr.sell_state;
             plageRange1.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange2 = feuilleTest["d" + iXcepl.ToString(), "d" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange2 = feuilleTest["d" + iLigne.ToString(), "d" + iLigne.ToString()];
             plageRange2.Value2 = prodCr.state;
             plageRange2.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange3 = feuilleTest["e" + iXcepl.ToString(), "e" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange3 = feuilleTest["e" + iLigne.ToString(), "e" + iLigne.ToString()];
             plageRange3.Value2 = prodCr.person_id;
             plageRange3.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange4 = feuilleTest["f" + iXcepl.ToString(), "f" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange4 = feuilleTest["f" + iLigne.ToString(), "f" + iLigne.ToString()];
             plageRange4.Value2 = prodCr.buyer_id;
             plageRange4.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange5 = feuilleTest["g" + iXcepl.ToString(), "g" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange5 = feuilleTest["g" + iLigne.ToString(), "g" + iLigne.ToString()];
             plageRange5.Value2 = prodCr.type;
             plageRange5.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange6 = feuilleTest["h" + iXcepl.ToString(), "h" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange6 = feuilleTest["h" + iLigne.ToString(), "h" + iLigne.ToString()];
             plageRange6.Value2 = prodCr.category_id;
             plageRange6.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange7 = feuilleTest["i" + iXcepl.ToString(), "i" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange7 = feuilleTest["i" + iLigne.ToString(), "i" + iLigne.ToString()];
             plageRange7.Value2 = prodCr.category_name;
             plageRange7.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange8 = feuilleTest["j" + iXcepl.ToString(), "j" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange8 = feuilleTest["j" + iLigne.ToString(), "j" + iLigne.ToString()];
             plageRange8.Value2 = prodCr.title;
             plageRange8.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange9 = feuilleTest["k" + iXcepl.ToString(), "k" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange9 = feuilleTest["k" + iLigne.ToString(), "k" + iLigne.ToString()];
             plageRange9.Value2 = prodCr.description;
             plageRange9.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange10 = feuilleTest["l" + iXcepl.ToString(), "l" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange10 = feuilleTest["l" + iLigne.ToString(), "l" + iLigne.ToString()];
             plageRange10.Value2 = prodCr.waranty;
             plageRange10.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange11 = feuilleTest["m" + iXcepl.ToString(), "m" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange11 = feuilleTest["m" + iLigne.ToString(), "m" + iLigne.ToString()];
             plageRange11.Value2 = prodCr.waranty_text;
             plageRange11.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
             // Picture cells hold a web address, not the stored name. The name is put after
             // Parametre.sHTTPEmplacementImage as it stands, without trimming. With a prefix P and
             // a name "a.jpg" the cell gets P + "a.jpg".
-            Microsoft.Office.Interop.Excel.Range plageRange12 = feuilleTest["n" + iXcepl.ToString(), "n" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange12 = feuilleTest["n" + iLigne.ToString(), "n" + iLigne.ToString()];
             String sValPicture1 = "";
             // A name that is empty or only blanks leaves the cell empty rather than writing the
             // bare prefix. Trim is called on the field, so each picture field must be non-null
@@ -297,93 +296,93 @@ namespace VelmeTia
             plageRange12.Value2 = sValPicture1;
             plageRange12.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange13 = feuilleTest["o" + iXcepl.ToString(), "o" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange13 = feuilleTest["o" + iLigne.ToString(), "o" + iLigne.ToString()];
             String sValPicture2 = "";
             if (!prodCr.picture2.Trim().Equals("")) sValPicture2 = Parametre.sHTTPEmplacementImage + prodCr.picture2;
             plageRange13.Value2 = sValPicture2;
             plageRange13.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange14 = feuilleTest["p" + iXcepl.ToString(), "p" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange14 = feuilleTest["p" + iLigne.ToString(), "p" + iLigne.ToString()];
             String sValPicture3 = "";
             if (!prodCr.picture3.Trim().Equals("")) sValPicture3 = Parametre.sHTTPEmplacementImage + prodCr.picture3;
             plageRange14.Value2 = sValPicture3;
             plageRange14.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange15 = feuilleTest["q" + iXcepl.ToString(), "q" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange15 = feuilleTest["q" + iLigne.ToString(), "q" + iLigne.ToString()];
             String sValPicture4 = "";
             if (!prodCr.picture4.Trim().Equals("")) sValPicture4 = Parametre.sHTTPEmplacementImage + prodCr.picture4;
             plageRange15.Value2 = sValPicture4;
             plageRange15.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange16 = feuilleTest["r" + iXcepl.ToString(), "r" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange16 = feuilleTest["r" + iLigne.ToString(), "r" + iLigne.ToString()];
             String sValPicture5 = "";
             if (!prodCr.picture5.Trim().Equals("")) sValPicture5 = Parametre.sHTTPEmplacementImage + prodCr.picture5;
             plageRange16.Value2 = sValPicture5;
             plageRange16.BorderAround(Type.Missing, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange17 = feuilleTest["s" + iXcepl.ToString(), "s" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange17 = feuilleTest["s" + iLigne.ToString(), "s" + iLigne.ToString()];
             plageRange17.Value2 = prodCr.start_price;
             plageRange17.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange18 = feuilleTest["t" + iXcepl.ToString(), "t" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange18 = feuilleTest["t" + iLigne.ToString(), "t" + iLigne.ToString()];
             plageRange18.Value2 = prodCr.step_price;
             plageRange18.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange19 = feuilleTest["u" + iXcepl.ToString(), "u" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange19 = feuilleTest["u" + iLigne.ToString(), "u" + iLigne.ToString()];
             plageRange19.Value2 = prodCr.direct_price;
             plageRange19.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange20 = feuilleTest["v" + iXcepl.ToString(), "v" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange20 = feuilleTest["v" + iLigne.ToString(), "v" + iLigne.ToString()];
             plageRange20.Value2 = prodCr.actual_price;
             plageRange20.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange21 = feuilleTest["w" + iXcepl.ToString(), "w" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange21 = feuilleTest["w" + iLigne.ToString(), "w" + iLigne.ToString()];
             plageRange21.Value2 = prodCr.disponibility;
             plageRange21.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange22 = feuilleTest["x" + iXcepl.ToString(), "x" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange22 = feuilleTest["x" + iLigne.ToString(), "x" + iLigne.ToString()];
             plageRange22.Value2 = prodCr.nb_articles;
             plageRange22.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange23 = feuilleTest["y" + iXcepl.ToString(), "y" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange23 = feuilleTest["y" + iLigne.ToString(), "y" + iLigne.ToString()];
             plageRange23.Value2 = prodCr.shipping_text;
             plageRange23.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
             // After column z the letters carry on as aa, ab and so on, which is how Excel names
             // columns past the 26th. Any new column after ah must follow that naming.
-            Microsoft.Office.Interop.Excel.Range plageRange24 = feuilleTest["z" + iXcepl.ToString(), "z" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange24 = feuilleTest["z" + iLigne.ToString(), "z" + iLigne.ToString()];
             plageRange24.Value2 = prodCr.shipping_price;
             plageRange24.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange25 = feuilleTest["aa" + iXcepl.ToString(), "aa" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange25 = feuilleTest["aa" + iLigne.ToString(), "aa" + iLigne.ToString()];
             plageRange25.Value2 = prodCr.payement_condition;
             plageRange25.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange26 = feuilleTest["ab" + iXcepl.ToString(), "ab" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange26 = feuilleTest["ab" + iLigne.ToString(), "ab" + iLigne.ToString()];
             plageRange26.Value2 = prodCr.payement_text;
             plageRange26.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange27 = feuilleTest["ac" + iXcepl.ToString(), "ac" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange27 = feuilleTest["ac" + iLigne.ToString(), "ac" + iLigne.ToString()];
             plageRange27.Value2 = prodCr.payement_method;
             plageRange27.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange28 = feuilleTest["ad" + iXcepl.ToString(), "ad" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange28 = feuilleTest["ad" + iLigne.ToString(), "ad" + iLigne.ToString()];
             plageRange28.Value2 = prodCr.date_start;
             plageRange28.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange29 = feuilleTest["ae" + iXcepl.ToString(), "ae" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange29 = feuilleTest["ae" + iLigne.ToString(), "ae" + iLigne.ToString()];
             plageRange29.Value2 = prodCr.date_stop;
             plageRange29.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange30 = feuilleTest["af" + iXcepl.ToString(), "af" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange30 = feuilleTest["af" + iLigne.ToString(), "af" + iLigne.ToString()];
             plageRange30.Value2 = prodCr.date_sold;
             plageRange30.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange31 = feuilleTest["ag" + iXcepl.ToString(), "ag" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange31 = feuilleTest["ag" + iLigne.ToString(), "ag" + iLigne.ToString()];
             plageRange31.Value2 = prodCr.reactivation;
             plageRange31.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
 
-            Microsoft.Office.Interop.Excel.Range plageRange32 = feuilleTest["ah" + iXcepl.ToString(), "ah" + iXcepl.ToString()];
+            Microsoft.Office.Interop.Excel.Range plageRange32 = feuilleTest["ah" + iLigne.ToString(), "ah" + iLigne.ToString()];
             plageRange32.Value2 = prodCr.nb_view;
             plageRange32.BorderAround(Type.Missing,Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin,Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic,Type.Missing);
         }
