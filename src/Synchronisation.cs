@@ -247,34 +247,34 @@ namespace VelmeTia
             if (!oProdInfoACreer.picture3.Equals(""))
                 sPath2 = Parametre.sRepertoireImage + oProdInfoACreer.picture3;
 
-            String scStrpThumbPath0 = "";
-            String scStrpThumbPath1 = "";
-            String scStrpThumbPath2 = "";
+            String sThumbPath0 = "";
+            String sThumbPath1 = "";
+            String sThumbPath2 = "";
             
             
             if (sPath0 != null && !sPath0.Equals(""))
             {
-                scStrpThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath1 != null && !sPath1.Equals(""))
             {
-                scStrpThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath2 != null && !sPath2.Equals(""))
             {
-                scStrpThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             // Thumbnails are uploaded into the thumbs folder, with backslashes stripped from its
             // configured name, before the full-size pictures go to the FTP root.
-            if (scStrpThumbPath0 != null && !scStrpThumbPath0.Equals(""))
-                oFtp.upload(scStrpThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath0 != null && !sThumbPath0.Equals(""))
+                oFtp.upload(sThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
 
-            if (scStrpThumbPath1 != null && !scStrpThumbPath1.Equals(""))
-                oFtp.upload(scStrpThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath1 != null && !sThumbPath1.Equals(""))
+                oFtp.upload(sThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
 
 
-            if (scStrpThumbPath2 != null && !scStrpThumbPath2.Equals(""))
-                oFtp.upload(scStrpThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath2 != null && !sThumbPath2.Equals(""))
+                oFtp.upload(sThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
 
        
         
@@ -336,7 +336,7 @@ namespace VelmeTia
                         oFtp.rename(System.IO.Path.GetFileName(sPath0), sIdProdCreer + "_0" + System.IO.Path.GetExtension(sPath0).ToLower() );
                         // The thumbnail rename target carries the sftpThumbs prefix, so it stays
                         // in the thumbs folder.
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(scStrpThumbPath0).ToLower());  
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(sThumbPath0).ToLower());  
                     }
                 }
 
@@ -346,7 +346,7 @@ namespace VelmeTia
                     if (!oProdInfoACreer.picture2.Equals(""))
                     {
                         oFtp.rename(System.IO.Path.GetFileName(sPath1), sIdProdCreer + "_1" + System.IO.Path.GetExtension(sPath1).ToLower() );
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(scStrpThumbPath1).ToLower());
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(sThumbPath1).ToLower());
                     }
                 }
 
@@ -356,7 +356,7 @@ namespace VelmeTia
                     if (!oProdInfoACreer.picture3.Equals(""))
                     {
                         oFtp.rename(System.IO.Path.GetFileName(sPath2), sIdProdCreer + "_2" + System.IO.Path.GetExtension(sPath2).ToLower() );
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(scStrpThumbPath2).ToLower());
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(sThumbPath2).ToLower());
                     }
                 }
             }
@@ -372,9 +372,9 @@ namespace VelmeTia
                 ToolKit.deleteFile(sPath0);
                 ToolKit.deleteFile(sPath1);
                 ToolKit.deleteFile(sPath2);
-                ToolKit.deleteFile(scStrpThumbPath0);
-                ToolKit.deleteFile(scStrpThumbPath1);
-                ToolKit.deleteFile(scStrpThumbPath2);
+                ToolKit.deleteFile(sThumbPath0);
+                ToolKit.deleteFile(sThumbPath1);
+                ToolKit.deleteFile(sThumbPath2);
 
 
             }
@@ -408,32 +408,32 @@ namespace VelmeTia
             if (!oProdInfoACreer.picture3.Equals(""))
                 sPath2 = Parametre.sRepertoireImage + oProdInfoACreer.picture3;
 
-            String scStrpThumbPath0 = "";
-            String scStrpThumbPath1 = "";
-            String scStrpThumbPath2 = "";
+            String sThumbPath0 = "";
+            String sThumbPath1 = "";
+            String sThumbPath2 = "";
             
             
             if (sPath0 != null && !sPath0.Equals(""))
             {
-                scStrpThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath1 != null && !sPath1.Equals(""))
             {
-                scStrpThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath2 != null && !sPath2.Equals(""))
             {
-                scStrpThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
-            if (scStrpThumbPath0 != null && !scStrpThumbPath0.Equals(""))
-                oFtp.upload(scStrpThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath0 != null && !sThumbPath0.Equals(""))
+                oFtp.upload(sThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
 
-            if (scStrpThumbPath1 != null && !scStrpThumbPath1.Equals(""))
-                oFtp.upload(scStrpThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath1 != null && !sThumbPath1.Equals(""))
+                oFtp.upload(sThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
 
 
-            if (scStrpThumbPath2 != null && !scStrpThumbPath2.Equals(""))
-                oFtp.upload(scStrpThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath2 != null && !sThumbPath2.Equals(""))
+                oFtp.upload(sThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
 
 
          
@@ -492,21 +492,21 @@ namespace VelmeTia
                 if (!oProdInfoACreer.picture1.Equals(""))
                 {
                     oFtp.rename(System.IO.Path.GetFileName(sPath0), sIdProdCreer + "_0" + System.IO.Path.GetExtension(sPath0).ToLower() );
-                    oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(scStrpThumbPath0).ToLower());
+                    oFtp.rename(System.IO.Path.GetFileName(sThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(sThumbPath0).ToLower());
                 }
 
 
                 if (!oProdInfoACreer.picture2.Equals(""))
                 {
                     oFtp.rename(System.IO.Path.GetFileName(sPath1), sIdProdCreer + "_1" + System.IO.Path.GetExtension(sPath1).ToLower() );
-                    oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(scStrpThumbPath1).ToLower());
+                    oFtp.rename(System.IO.Path.GetFileName(sThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(sThumbPath1).ToLower());
                 }
 
 
                 if (!oProdInfoACreer.picture3.Equals(""))
                 {
                     oFtp.rename(System.IO.Path.GetFileName(sPath2), sIdProdCreer + "_2" + System.IO.Path.GetExtension(sPath2).ToLower() );
-                    oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(scStrpThumbPath2).ToLower());
+                    oFtp.rename(System.IO.Path.GetFileName(sThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(sThumbPath2).ToLower());
                 }
             }
 
@@ -542,32 +542,32 @@ namespace VelmeTia
             if (!oProdInfoACreer.picture3.Equals(""))
                 sPath2 = Parametre.sRepertoireImage + oProdInfoACreer.picture3;
 
-            String scStrpThumbPath0 = "";
-            String scStrpThumbPath1 = "";
-            String scStrpThumbPath2 = "";
+            String sThumbPath0 = "";
+            String sThumbPath1 = "";
+            String sThumbPath2 = "";
             
             
             if (sPath0 != null && !sPath0.Equals(""))
             {
-                scStrpThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath0 = ToolKit.resizeImageAndSave(sPath0, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath1 != null && !sPath1.Equals(""))
             {
-                scStrpThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath1 = ToolKit.resizeImageAndSave(sPath1, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
             if (sPath2 != null && !sPath2.Equals(""))
             {
-                scStrpThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
+                sThumbPath2 = ToolKit.resizeImageAndSave(sPath2, new Size(Parametre.largeurImage, Parametre.hauteurImage)); }
 
-            if (scStrpThumbPath0 != null && !scStrpThumbPath0.Equals(""))
-                oFtp.upload(scStrpThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath0 != null && !sThumbPath0.Equals(""))
+                oFtp.upload(sThumbPath0, Parametre.sftpThumbs.Replace("\\", ""));
 
-            if (scStrpThumbPath1 != null && !scStrpThumbPath1.Equals(""))
-                oFtp.upload(scStrpThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath1 != null && !sThumbPath1.Equals(""))
+                oFtp.upload(sThumbPath1, Parametre.sftpThumbs.Replace("\\", ""));
 
 
-            if (scStrpThumbPath2 != null && !scStrpThumbPath2.Equals(""))
-                oFtp.upload(scStrpThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
+            if (sThumbPath2 != null && !sThumbPath2.Equals(""))
+                oFtp.upload(sThumbPath2, Parametre.sftpThumbs.Replace("\\", ""));
 
 
          
@@ -627,7 +627,7 @@ namespace VelmeTia
                     if (!oProdInfoACreer.picture1.Equals(""))
                     {
                         oFtp.rename(System.IO.Path.GetFileName(sPath0), sIdProdCreer + "_0" + System.IO.Path.GetExtension(sPath0).ToLower() );
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(scStrpThumbPath0).ToLower());  
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath0), Parametre.sftpThumbs + sIdProdCreer + "_0"  + System.IO.Path.GetExtension(sThumbPath0).ToLower());  
                     }
                 }
 
@@ -637,7 +637,7 @@ namespace VelmeTia
                     if (!oProdInfoACreer.picture2.Equals(""))
                     {
                         oFtp.rename(System.IO.Path.GetFileName(sPath1), sIdProdCreer + "_1" + System.IO.Path.GetExtension(sPath1).ToLower() );
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(scStrpThumbPath1).ToLower());
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath1), Parametre.sftpThumbs + sIdProdCreer + "_1" + System.IO.Path.GetExtension(sThumbPath1).ToLower());
                     }
                 }
 
@@ -647,7 +647,7 @@ namespace VelmeTia
                     if (!oProdInfoACreer.picture3.Equals(""))
                     {
                         oFtp.rename(System.IO.Path.GetFileName(sPath2), sIdProdCreer + "_2" + System.IO.Path.GetExtension(sPath2).ToLower() );
-                        oFtp.rename(System.IO.Path.GetFileName(scStrpThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(scStrpThumbPath2).ToLower());
+                        oFtp.rename(System.IO.Path.GetFileName(sThumbPath2), Parametre.sftpThumbs + sIdProdCreer + "_2" + System.IO.Path.GetExtension(sThumbPath2).ToLower());
                     }
                 }
             }
@@ -661,9 +661,9 @@ namespace VelmeTia
                 ToolKit.deleteFile(sPath0);
                 ToolKit.deleteFile(sPath1);
                 ToolKit.deleteFile(sPath2);
-                ToolKit.deleteFile(scStrpThumbPath0);
-                ToolKit.deleteFile(scStrpThumbPath1);
-                ToolKit.deleteFile(scStrpThumbPath2);
+                ToolKit.deleteFile(sThumbPath0);
+                ToolKit.deleteFile(sThumbPath1);
+                ToolKit.deleteFile(sThumbPath2);
 
 
             }
