@@ -86,7 +86,7 @@ namespace VelmeTia.Utilitaires
                     Application.DoEvents();
                     Thread.Sleep(100);
                     
-                    bOk = downloadi(sFichierLocale, sRepDistant);
+                    bOk = download(sFichierLocale, sRepDistant);
                     if (bOk == true) { break; }
 
                     iIter++;
@@ -194,7 +194,7 @@ namespace VelmeTia.Utilitaires
             }
         }
 
-        private bool downloadi(String pathLocal, string srep)
+        private bool download(String pathLocal, string srep)
         {
             string filename;
 
