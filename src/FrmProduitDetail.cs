@@ -348,9 +348,7 @@ namespace VelmeTia
                 if (produit.pictureBitmap1 != null)
                 {
                     sPictureName1 = Parametre.sRepertoireImage + produit.picture1;
-                    Bitmap b = new Bitmap(sPictureName1, false);
-
-                    produit.pictureBitmap1 = b;
+                    produit.pictureBitmap1 = new Bitmap(sPictureName1, false);
                     
                     pictureBox1.Image = ToolKit.resizeImage(produit.pictureBitmap1, new Size(pictureBox1.Width, pictureBox1.Height));
 
@@ -371,8 +369,7 @@ namespace VelmeTia
                 {
                     sPictureName2 = Parametre.sRepertoireImage + produit.picture2;
                     
-                    Bitmap b = new Bitmap(sPictureName2, false);
-                    produit.pictureBitmap2 = b;
+                    produit.pictureBitmap2 = new Bitmap(sPictureName2, false);
                     pictureBox2.Image = ToolKit.resizeImage(produit.pictureBitmap2, new Size(pictureBox2.Width, pictureBox2.Height));
 
                     buttonChargerImage2.Visible = true;
@@ -392,8 +389,7 @@ namespace VelmeTia
                 {
                     sPictureName3 = Parametre.sRepertoireImage + produit.picture3;
                     
-                    Bitmap b = new Bitmap(sPictureName3, false);
-                    produit.pictureBitmap3 = b;
+                    produit.pictureBitmap3 = new Bitmap(sPictureName3, false);
                     pictureBox3.Image = ToolKit.resizeImage(produit.pictureBitmap3, new Size(pictureBox3.Width, pictureBox3.Height));
 
                     buttonChargerImage3.Visible = true;
@@ -1411,7 +1407,7 @@ namespace VelmeTia
                 }
                 else
                 {
-                    if (VelmeTia.Utilitaires.Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
+                    if (Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
                     {
 
                     }
@@ -1437,8 +1433,7 @@ namespace VelmeTia
                             if (pictureBox1.Image != null)
                             {
                                 produitInsert.picture1 = produit.picture1;
-                                Bitmap bitmap = new Bitmap(sPictureName1, false);
-                                produitInsert.pictureBitmap1 = bitmap;
+                                produitInsert.pictureBitmap1 = new Bitmap(sPictureName1, false);
                             }
                         }
                     }
@@ -1457,7 +1452,7 @@ namespace VelmeTia
                 }
                 else
                 {
-                    if (VelmeTia.Utilitaires.Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
+                    if (Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
                     {
 
                     }
@@ -1480,8 +1475,7 @@ namespace VelmeTia
                             if (pictureBox2.Image != null)
                             {
                                 produitInsert.picture2 = produit.picture2;
-                                Bitmap bitmap = new Bitmap(sPictureName2, false);
-                                produitInsert.pictureBitmap2 = bitmap;
+                                produitInsert.pictureBitmap2 = new Bitmap(sPictureName2, false);
                             }
                         }
                     }
@@ -1500,7 +1494,7 @@ namespace VelmeTia
                 }
                 else
                 {
-                    if (VelmeTia.Utilitaires.Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
+                    if (Parametre.MODECONSULT.Equals(sModeParam) || Parametre.MODEAJOUT.Equals(sModeParam))
                     {
 
                     }
@@ -1523,8 +1517,7 @@ namespace VelmeTia
                             if (pictureBox3.Image != null)
                             {
                                 produitInsert.picture3 = produit.picture3;
-                                Bitmap bitmap = new Bitmap(sPictureName3, false);
-                                produitInsert.pictureBitmap3 = bitmap;
+                                produitInsert.pictureBitmap3 = new Bitmap(sPictureName3, false);
                             }
                         }
                     }
