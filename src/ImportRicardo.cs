@@ -23,7 +23,6 @@ namespace VelmeTia
          * *****************************************/
         public void doTraitement()
         {
-            Produit produitRicardo = new Produit(); // variable locale
             // A null file name means the dialog was cancelled and nothing is imported.
             string fileName = ToolKit.openFileDialogue("CSV");
             //true si ok sinon false
@@ -98,8 +97,6 @@ namespace VelmeTia
             try
             {
                 FrmWait.ShowSplashScreen(ToolKit.getMessage("335"));
-                string dir = Path.GetTempPath();
-                dir = dir.Trim();
 
                 foreach (Produit prod in lProds)
                 {
@@ -224,9 +221,7 @@ namespace VelmeTia
                     // without a file on disk.
                     ftpPicture.LoadPicture2(sPicturePath, Parametre.sRepertoireImage + produitRicardo.picture1);
 
-                    Bitmap picture1 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture1, false);
-
-                    produitRicardo.pictureBitmap1 = picture1;
+                    produitRicardo.pictureBitmap1 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture1, false);
                     // The bitmap is disposed straight away, so pictureBitmap1 holds a disposed
                     // object and only the file on disk is usable.
                     produitRicardo.pictureBitmap1.Dispose();
@@ -243,8 +238,7 @@ namespace VelmeTia
                 try
                 {
                     ftpPicture.LoadPicture2(sPicturePath, Parametre.sRepertoireImage + produitRicardo.picture2);
-                    Bitmap picture2 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture2, false);
-                    produitRicardo.pictureBitmap2 = picture2;
+                    produitRicardo.pictureBitmap2 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture2, false);
                     produitRicardo.pictureBitmap2.Dispose();
                 }
                 catch { }
@@ -260,9 +254,7 @@ namespace VelmeTia
                 {
                     ftpPicture.LoadPicture2(sPicturePath, Parametre.sRepertoireImage + produitRicardo.picture3);
 
-                    Bitmap picture3 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture3, false);
-
-                    produitRicardo.pictureBitmap3 = picture3;
+                    produitRicardo.pictureBitmap3 = new Bitmap(Parametre.sRepertoireImage + produitRicardo.picture3, false);
                     produitRicardo.pictureBitmap3.Dispose();
                 }
                 catch { }
