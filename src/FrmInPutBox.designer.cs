@@ -62,7 +62,7 @@ namespace VelmeTia
             this.groupBox2.TabStop = false;
             
             // bttCancel
-            this.bttCancel.Image = ((System.Drawing.Image)(Properties.Resources.cancel));
+            this.bttCancel.Image = Properties.Resources.cancel;
             this.bttCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.bttCancel.Location = new System.Drawing.Point(283, 10);
             this.bttCancel.Name = "bttCancel";
@@ -73,7 +73,7 @@ namespace VelmeTia
             this.bttCancel.Click += new System.EventHandler(this.bttCancel_Click);
             
             //bttVal
-            this.bttVal.Image = ((System.Drawing.Image)(Properties.Resources.valide));
+            this.bttVal.Image = Properties.Resources.valide;
             this.bttVal.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.bttVal.Location = new System.Drawing.Point(12, 10);
             this.bttVal.Name = "bttVal";
